@@ -6,7 +6,6 @@ using System.Windows.Forms;
 using System.Threading;
 using DevExpress.XtraEditors;
 
-using COPYTRADE.Token;
 
 namespace COPYTRADE
 {

@@ -467,11 +467,6 @@ namespace COPYTRADE
         Font ft = new Font("굴림", 10, FontStyle.Bold);
 
         /// <summary>
-        /// Required designer variable.
-        /// </summary>
-        private System.ComponentModel.IContainer components = null;
-
-        /// <summary>
         /// The order matters: the controls must be grouped into arrays before the viewer is filled
         /// from them, and the bindings must exist before any data arrives. The hourly sell timer is
         /// started last, so its first tick comes one hour after construction.

@@ -1,6 +1,4 @@
-using Core.Enums;
 using COPYTRADE;
-using DevExpress.Data.Helpers;
 using DevExpress.XtraEditors;
 using DevExpress.XtraEditors.Repository;
 using System.Windows.Forms;

@@ -6,7 +6,7 @@ namespace COPYTRADE
     {
         public JM jm { get; set; }
         public string 종목명 { get; set; }                     // 000000 : 종목명
-        public 신용구분 신용구분 { get; set; } = 신용구분.현금매수; // 000001 : 신용구분
+        public 신용구분 신용구분 { get; set; } = 신용구분.현금; // 000001 : 신용구분
         public long 보유수량 { get; set; } = 0L;              // 000003 : 보유수량
         public long 매도가능수량 { get; set; } = 0L;              // 000004 : 매도가능수량
         public long 평균매수단가 { get; set; } = 0L;              // 000005 : 평균매수단가

@@ -20,6 +20,10 @@ namespace COPYTRADE
         public string 운전자 { get; set; }
         public DateTime 생성시각 { get; set; }
 
+        public NONE()
+        {
+        }
+
         public NONE(JM _jm, string _주문번호, string _원주문번호, string _매도수구분, string _호가유형코드,
             long _주문가격, long _주문수량, long _체결수량, long _미체결수량, string _운전자 = null)
         {

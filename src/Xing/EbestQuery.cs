@@ -542,7 +542,7 @@ namespace COPYTRADE.Xing
                 string continueKey = isNext ? _continueKey : "";
                 // The query registers itself under the request ID inside the callback, which the
                 // client invokes with the assigned ID, so replies can be routed back here.
-                int reqId = _client.Request(_layout.TrCode, rawData, isNext, continueKey, timeout: 30,
+                int reqId = _client.Request(_layout.TrCode, rawData, isNext, continueKey, timeoutSec: 30,
                     onReqId: rid =>
                     {
                         lock (_activeRequests) { _activeRequests[rid] = this; }
