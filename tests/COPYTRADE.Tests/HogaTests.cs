@@ -11,9 +11,9 @@ namespace COPYTRADE.Tests
             Assert.Equal(1999, HOGASYS.GetUp1(1998));
             Assert.Equal(2005, HOGASYS.GetUp1(2000));
             Assert.Equal(20050, HOGASYS.GetUp1(20000));
-            Assert.Equal(4990, HOGASYS.GetDown1(5000));
+            Assert.Equal(4995, HOGASYS.GetDown1(5000));
             Assert.Equal(1, HOGASYS.GetDown1(1));
-            Assert.Equal(5020, HOGASYS.GetUpN(4990, 3));
+            Assert.Equal(5010, HOGASYS.GetUpN(4990, 3));
             Assert.Equal(1, HOGASYS.GetDownN(3, 10));
         }
 
@@ -25,7 +25,7 @@ namespace COPYTRADE.Tests
             Assert.Equal(20000, HOGASYS.HogaArrangeDown(20037));
             Assert.True(HOGASYS.ValidateHogaCheck("", 5000));
             Assert.False(HOGASYS.ValidateHogaCheck("", 5003));
-            Assert.Equal(3, HOGASYS.GetCountTicks(5020, 4990));
+            Assert.Equal(4, HOGASYS.GetCountTicks(5020, 4990));
             Assert.Equal(-1, HOGASYS.GetCountTicks(5021, 4990));
         }
     }
