@@ -14,10 +14,28 @@ namespace COPYTRADE
 {
     public partial class FrmViwer : XtraForm
     {
+        /// <summary>
+        /// Cancels the open orders that BOYOO.미체결포기리스트생성 gives up. The changeable quantity is
+        /// reduced before sending, as btnCancel_Click does, so an order whose cancel is on its way is
+        /// not cancelled twice.
+        /// </summary>
+        public static void 미체결포기취소()
+        {
+            foreach (NONE 포기 in BOYOO.미체결포기리스트생성())
+            {
+                long 취소수량 = 포기.수정가능수량;
+                if (취소수량 <= 0) continue;
+                포기.수정가능수량조정(-1, 취소수량);
+                Xing.ClassLS.ToCSPAT00800(포기.주문번호, 포기.jm.종목코드, 취소수량.ToString());
+            }
+        }
+
         private void Ti_Tick(object? sender, EventArgs e)
         {
             progressPanel판단();
             자동운전자배정폴링();
+            TempOrderQueue.CleanupOld();
+            미체결포기취소();
 
             //현금
             lblCash.Text = (BOYOO.Cash).ToString("#,#");
