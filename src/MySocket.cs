@@ -18,7 +18,7 @@ namespace COPYTRADE
         public delegate void EHandlerReceivedClose();
         public static event EHandlerReceivedClose ReceivedClose;
 
-        private static System.Net.IPAddress ipAddress = System.Net.IPAddress.Parse("203.0.113.10");
+        private static System.Net.IPAddress ipAddress = System.Net.IPAddress.Parse(Properties.Settings.Default.serverIp);
         private static int port = 39175;
         private static TcpClient client = null;
         public static bool isConnect { get; set; } = false;

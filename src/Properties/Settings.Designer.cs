@@ -19,5 +19,14 @@ namespace COPYTRADE.Properties
             get { return ((string)(this["ebestId"])); }
             set { this["ebestId"] = value; }
         }
+
+        [global::System.Configuration.UserScopedSettingAttribute()]
+        [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+        [global::System.Configuration.DefaultSettingValueAttribute("203.0.113.10")]
+        public string serverIp
+        {
+            get { return ((string)(this["serverIp"])); }
+            set { this["serverIp"] = value; }
+        }
     }
 }
