@@ -29,7 +29,7 @@ namespace DevExpress.XtraTab
         public int TabPageWidth
         {
             get { return ItemSize.Width; }
-            set { if (value > 0) { SizeMode = TabSizeMode.Fixed; ItemSize = new Size(value, ItemSize.Height); } }
+            set { if (value > 0) { SizeMode = TabSizeMode.Fixed; ItemSize = new Size(value, Math.Max(ItemSize.Height, 22)); } }
         }
         public void BeginInit() { }
         public void EndInit() { }
