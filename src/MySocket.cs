@@ -146,10 +146,10 @@ namespace COPYTRADE
                     try
                     {
                         서버전송시각 = DateTime.Now;
-                        stream.WriteAsync(_bytes, 0, _bytes.Length);
+                        stream.Write(_bytes, 0, _bytes.Length);
                         stream.Flush();
                     }
-                    catch (System.Net.Sockets.SocketException se)
+                    catch (System.IO.IOException se)
                     {
                         서버와접속끊김(se.Message);
                         return;

@@ -20,13 +20,12 @@ namespace COPYTRADE.Properties
             set { this["ebestId"] = value; }
         }
 
-        [global::System.Configuration.UserScopedSettingAttribute()]
+        [global::System.Configuration.ApplicationScopedSettingAttribute()]
         [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
         [global::System.Configuration.DefaultSettingValueAttribute("203.0.113.10")]
         public string serverIp
         {
             get { return ((string)(this["serverIp"])); }
-            set { this["serverIp"] = value; }
         }
     }
 }
