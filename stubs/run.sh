@@ -8,5 +8,6 @@ work=${1:-$root/run}
 dotnet build "$root/src/COPYTRADE.csproj" -nologo -v q
 mkdir -p "$work"
 cp "$root"/src/bin/Debug/net48/* "$work"/
+"$root/stubs/xingapi/build.sh" "$work"
 cd "$work"
 exec mono COPYTRADE.exe
