@@ -158,10 +158,17 @@ namespace DevExpress.XtraEditors
         public new BorderStyles BorderStyle { get; set; }
         public UserLookAndFeel LookAndFeel { get; } = new UserLookAndFeel();
 
+        // Drawn without a line limit, so a label lower than its font still shows its text, clipped.
         protected override void OnPaint(PaintEventArgs e)
         {
-            TextAlign = Appearance.TextOptions.ToContentAlignment();
-            base.OnPaint(e);
+            HorzAlignment h = Appearance.TextOptions.HAlignment;
+            using (var sf = new StringFormat())
+            using (var brush = new SolidBrush(Enabled ? ForeColor : SystemColors.GrayText))
+            {
+                sf.Alignment = h == HorzAlignment.Center ? StringAlignment.Center : h == HorzAlignment.Far ? StringAlignment.Far : StringAlignment.Near;
+                if (Appearance.TextOptions.WordWrap != WordWrap.Wrap) sf.FormatFlags |= StringFormatFlags.NoWrap;
+                e.Graphics.DrawString(Text, Font, brush, new RectangleF(Padding.Left, Padding.Top, Width - Padding.Horizontal, Height - Padding.Vertical), sf);
+            }
         }
     }
 
