@@ -104,7 +104,7 @@ namespace DevExpress.XtraEditors
     static class AppearanceApply
     {
         /// <summary>Applies the appearance's font and colours to the control now and whenever they change.</summary>
-        public static void Bind(Control c, AppearanceObject a, bool align = false)
+        public static void Bind(Control c, AppearanceObject a)
         {
             a.Changed += (s, e) =>
             {
@@ -180,12 +180,6 @@ namespace DevExpress.XtraEditors
         public AppearanceObject Appearance { get; } = new AppearanceObject();
         public string ToolTip { get { return toolTip; } set { toolTip = value; tip.SetToolTip(this, value); } }
         public UserLookAndFeel LookAndFeel { get; } = new UserLookAndFeel();
-    }
-
-    /// <summary>Base of the editors; EditValue is the edited value.</summary>
-    public interface IBaseEdit
-    {
-        object EditValue { get; set; }
     }
 
     public class TextEdit : TextBox
