@@ -645,12 +645,13 @@ namespace COPYTRADE.Xing
 
             protected override void WndProc(ref Message m)
             {
-                // WM_INVOKE runs the action queued by SafeInvoke on this thread and then clears
-                // it.
+                // WM_INVOKE takes the action queued by SafeInvoke and runs it on this thread. It is
+                // cleared before it runs: its ev.Set lets the next caller queue its own action.
                 if (m.Msg == WM_INVOKE)
                 {
-                    _pending?.Invoke();
+                    System.Action a = _pending;
                     _pending = null;
+                    a?.Invoke();
                     return;
                 }
 
