@@ -45,7 +45,7 @@ namespace DevExpress.Utils
     internal class VirtualGrid : DataGridView
     {
         public Func<int, ColumnBase, string> CellText;
-        public Action<int, ColumnBase, DataGridViewCellStyle> CellStyle;
+        public Action<int, ColumnBase, AppearanceObject> CellStyle;
         public List<ColumnBase> Shown = new List<ColumnBase>();
 
         public VirtualGrid()
@@ -96,7 +96,15 @@ namespace DevExpress.Utils
 
         protected override void OnCellFormatting(DataGridViewCellFormattingEventArgs e)
         {
-            if (e.RowIndex >= 0 && e.ColumnIndex < Shown.Count && CellStyle != null) CellStyle(e.RowIndex, Shown[e.ColumnIndex], e.CellStyle);
+            if (e.RowIndex >= 0 && e.ColumnIndex < Shown.Count && CellStyle != null)
+            {
+                // The owner's style event sees the cell's font and may change font and colours.
+                var a = new AppearanceObject { Font = e.CellStyle.Font ?? Font };
+                CellStyle(e.RowIndex, Shown[e.ColumnIndex], a);
+                if (a.Font != null) e.CellStyle.Font = a.Font;
+                if (!a.ForeColor.IsEmpty) e.CellStyle.ForeColor = a.ForeColor;
+                if (!a.BackColor.IsEmpty) e.CellStyle.BackColor = a.BackColor;
+            }
             base.OnCellFormatting(e);
         }
 
@@ -106,14 +114,6 @@ namespace DevExpress.Utils
             HitTestInfo h = HitTest(pt.X, pt.Y);
             row = h.Type == DataGridViewHitTestType.Cell ? h.RowIndex : -1;
             column = row >= 0 && h.ColumnIndex >= 0 && h.ColumnIndex < Shown.Count ? Shown[h.ColumnIndex] : null;
-        }
-
-        /// <summary>Applies a cell appearance that an event handler set.</summary>
-        public static void Apply(AppearanceObject a, DataGridViewCellStyle style)
-        {
-            if (a.Font != null) style.Font = a.Font;
-            if (!a.ForeColor.IsEmpty) style.ForeColor = a.ForeColor;
-            if (!a.BackColor.IsEmpty) style.BackColor = a.BackColor;
         }
     }
 }

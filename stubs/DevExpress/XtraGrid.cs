@@ -121,7 +121,7 @@ namespace DevExpress.XtraGrid.Views.Grid
         public GridView()
         {
             Grid.CellText = (r, c) => c.Format(ColumnBase.ValueOf(GetRow(r), c.FieldName));
-            Grid.CellStyle = CellStyle;
+            Grid.CellStyle = (r, c, a) => RowCellStyle?.Invoke(this, new RowCellStyleEventArgs { RowHandle = r, Column = (GridColumn)c, Appearance = a });
             Grid.MouseDown += (s, e) => MouseDown?.Invoke(this, e);
             Columns.Changed += (s, e) => { if (list != null) Grid.SetColumns(Columns); };
             Appearance.Row.Changed += (s, e) => { if (Appearance.Row.Font != null) Grid.Font = Appearance.Row.Font; };
@@ -193,16 +193,6 @@ namespace DevExpress.XtraGrid.Views.Grid
         {
             if (Grid.IsHandleCreated && Grid.InvokeRequired) Grid.BeginInvoke((Action)RefreshData);
             else RefreshData();
-        }
-
-        void CellStyle(int row, ColumnBase column, DataGridViewCellStyle style)
-        {
-            if (RowCellStyle == null) return;
-            var a = new AppearanceObject();
-            a.Font = style.Font ?? Grid.Font;
-            var e = new RowCellStyleEventArgs { RowHandle = row, Column = (GridColumn)column, Appearance = a };
-            RowCellStyle(this, e);
-            VirtualGrid.Apply(a, style);
         }
 
         void UpdateFooter()

@@ -290,13 +290,9 @@ namespace DevExpress.XtraTreeList
             return new string(' ', node.Level * 3) + glyph + e.DisplayText;
         }
 
-        void CellStyle(int row, ColumnBase column, DataGridViewCellStyle style)
+        void CellStyle(int row, ColumnBase column, AppearanceObject a)
         {
-            if (row >= shown.Count || NodeCellStyle == null) return;
-            var a = new AppearanceObject();
-            a.Font = style.Font ?? grid.Font;
-            NodeCellStyle(this, new GetCustomNodeCellStyleEventArgs { Node = shown[row], Column = (TreeListColumn)column, Appearance = a });
-            VirtualGrid.Apply(a, style);
+            if (row < shown.Count) NodeCellStyle?.Invoke(this, new GetCustomNodeCellStyleEventArgs { Node = shown[row], Column = (TreeListColumn)column, Appearance = a });
         }
 
         void Grid_MouseDown(object sender, MouseEventArgs e)
