@@ -113,6 +113,20 @@ namespace DevExpress.XtraEditors
                 if (!a.BackColor.IsEmpty) c.BackColor = a.BackColor;
             };
         }
+
+        /// <summary>
+        /// Draws the text inside the control's padding without a line limit, so a control lower than its
+        /// font's line still shows it, clipped; grey when the control is disabled.
+        /// </summary>
+        public static void DrawText(Graphics g, Control c, string text, StringAlignment h, StringAlignment v, bool wrap)
+        {
+            using (var sf = new StringFormat { Alignment = h, LineAlignment = v })
+            using (var brush = new SolidBrush(c.Enabled ? c.ForeColor : SystemColors.GrayText))
+            {
+                if (!wrap) sf.FormatFlags |= StringFormatFlags.NoWrap;
+                g.DrawString(text, c.Font, brush, new RectangleF(c.Padding.Left, c.Padding.Top, c.Width - c.Padding.Horizontal, c.Height - c.Padding.Vertical), sf);
+            }
+        }
     }
 
     public class FormIconOptions
@@ -158,17 +172,11 @@ namespace DevExpress.XtraEditors
         public new BorderStyles BorderStyle { get; set; }
         public UserLookAndFeel LookAndFeel { get; } = new UserLookAndFeel();
 
-        // Drawn without a line limit, so a label lower than its font still shows its text, clipped.
         protected override void OnPaint(PaintEventArgs e)
         {
             HorzAlignment h = Appearance.TextOptions.HAlignment;
-            using (var sf = new StringFormat())
-            using (var brush = new SolidBrush(Enabled ? ForeColor : SystemColors.GrayText))
-            {
-                sf.Alignment = h == HorzAlignment.Center ? StringAlignment.Center : h == HorzAlignment.Far ? StringAlignment.Far : StringAlignment.Near;
-                if (Appearance.TextOptions.WordWrap != WordWrap.Wrap) sf.FormatFlags |= StringFormatFlags.NoWrap;
-                e.Graphics.DrawString(Text, Font, brush, new RectangleF(Padding.Left, Padding.Top, Width - Padding.Horizontal, Height - Padding.Vertical), sf);
-            }
+            AppearanceApply.DrawText(e.Graphics, this, Text, h == HorzAlignment.Center ? StringAlignment.Center : h == HorzAlignment.Far ? StringAlignment.Far : StringAlignment.Near,
+                StringAlignment.Near, Appearance.TextOptions.WordWrap == WordWrap.Wrap);
         }
     }
 
@@ -180,6 +188,19 @@ namespace DevExpress.XtraEditors
         public AppearanceObject Appearance { get; } = new AppearanceObject();
         public string ToolTip { get { return toolTip; } set { toolTip = value; tip.SetToolTip(this, value); } }
         public UserLookAndFeel LookAndFeel { get; } = new UserLookAndFeel();
+
+        // The button's face is drawn without its caption, which Windows Forms leaves out when the button
+        // is lower than its font's line; the caption is then drawn centred like a label's text.
+        bool painting;
+        public override string Text { get { return painting ? "" : base.Text; } set { base.Text = value; } }
+
+        protected override void OnPaint(PaintEventArgs e)
+        {
+            painting = true;
+            try { base.OnPaint(e); }
+            finally { painting = false; }
+            AppearanceApply.DrawText(e.Graphics, this, Text, StringAlignment.Center, StringAlignment.Center, false);
+        }
     }
 
     public class TextEdit : TextBox
