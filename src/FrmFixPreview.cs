@@ -8,8 +8,8 @@ using DevExpress.XtraEditors;
 namespace COPYTRADE
 {
     /// <summary>
-    /// Modal preview of a driver's correction plan: each 보정계획Row with a check; OK hands back the
-    /// checked rows in 선택된.
+    /// Modal preview of a driver's correction plan: each 보정계획Row with a check, kept in its grid row's
+    /// Tag so a column sort does not mix them up; OK hands back the checked rows in 선택된.
     /// </summary>
     public class FrmFixPreview : XtraForm
     {
@@ -34,8 +34,8 @@ namespace COPYTRADE
             foreach (string c in 컬럼) dgv.Columns.Add(c, c == "driver" ? "운전자" : c);
             for (int i = 1; i < dgv.Columns.Count; i++) dgv.Columns[i].ReadOnly = true;
             foreach (보정계획Row r in 계획)
-                dgv.Rows.Add(true, r.driver, r.매매, r.종목명, r.수량.ToString("N0"), r.현재가.ToString("N0"),
-                    r.총금액.ToString("N0"), r.편차.ToString("N0"), r.평단대비율.ToString("N2"), r.비고);
+                dgv.Rows[dgv.Rows.Add(true, r.driver, r.매매, r.종목명, r.수량.ToString("N0"), r.현재가.ToString("N0"),
+                    r.총금액.ToString("N0"), r.편차.ToString("N0"), r.평단대비율.ToString("N2"), r.비고)].Tag = r;
 
             FlowLayoutPanel pnl = new FlowLayoutPanel { Dock = DockStyle.Bottom, Height = 40, FlowDirection = FlowDirection.RightToLeft };
             SimpleButton btnCancel = new SimpleButton { Text = "취소", DialogResult = DialogResult.Cancel, Width = 90 };
@@ -43,7 +43,7 @@ namespace COPYTRADE
             btnOk.Click += (s, e) =>
             {
                 dgv.EndEdit();
-                선택된 = 계획.Where((r, i) => (bool)dgv.Rows[i].Cells[0].Value).ToList();
+                선택된 = dgv.Rows.Cast<DataGridViewRow>().Where(g => (bool)g.Cells[0].Value).Select(g => (보정계획Row)g.Tag).ToList();
             };
             pnl.Controls.AddRange(new Control[] { btnCancel, btnOk });
             AcceptButton = btnOk;

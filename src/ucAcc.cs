@@ -35,7 +35,6 @@ namespace COPYTRADE
             lblPw.Text = "계좌비밀번호:";
             lblPw.Location = new Point(5, 127);
             txtPw.SetBounds(100, 122, 193, 24);
-            txtPw.PasswordChar = '*';
             txtPw.KeyDown += (s, e) => { if (e.KeyCode == Keys.Enter) btnOk.PerformClick(); };
 
             btnOk.Text = "확인";
