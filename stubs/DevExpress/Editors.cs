@@ -10,10 +10,10 @@ using DevExpress.XtraEditors.Repository;
 
 namespace DevExpress.XtraEditors.Controls
 {
-    public enum BorderStyles { Default, NoBorder, Simple, Flat, HotFlat, UltraFlat, Style3D, Office2003, Style }
-    public enum CheckBoxStyle { Default, Radio, Custom, SvgCheckBox1, CircleType1, SvgRadio1, SvgRadio2, SvgToggle1, SvgStar1, SvgHeart1, SvgThumb1, SvgLock1, SvgFlag1 }
+    public enum BorderStyles { NoBorder, Style3D }
+    public enum CheckBoxStyle { Radio, Custom, SvgCheckBox1, CircleType1, SvgRadio1 }
     public enum TextEditStyles { Standard, DisableTextEditor, HideTextEditor }
-    public enum ButtonPredefines { Ellipsis, Glyph, Combo, Delete, OK, Plus, Minus }
+    public enum ButtonPredefines { Glyph }
 
     public class CheckBoxOptions
     {
@@ -22,23 +22,17 @@ namespace DevExpress.XtraEditors.Controls
 
     public class EditorButtonImageOptions
     {
-        public Image Image { get; set; }
     }
 
     public class EditorButton
     {
-        public EditorButton() { }
-        public EditorButton(ButtonPredefines kind) { Kind = kind; }
         public EditorButton(ButtonPredefines kind, string caption, int width, bool enabled, bool visible, bool isLeft,
             EditorButtonImageOptions imageOptions, KeyShortcut shortcut, SerializableAppearanceObject appearance,
             SerializableAppearanceObject appearanceHovered, SerializableAppearanceObject appearancePressed,
             SerializableAppearanceObject appearanceDisabled, string toolTip, object tag,
             object superTip, ToolTipAnchor toolTipAnchor)
         {
-            Kind = kind; Caption = caption;
         }
-        public ButtonPredefines Kind { get; set; }
-        public string Caption { get; set; }
     }
 
     public class EditorButtonCollection : System.Collections.ObjectModel.Collection<EditorButton>
@@ -146,14 +140,12 @@ namespace DevExpress.XtraEditors
 
     public class XtraUserControl : UserControl
     {
-        public UserLookAndFeel LookAndFeel { get; } = new UserLookAndFeel();
     }
 
     public static class XtraMessageBox
     {
         public static DialogResult Show(string text, string caption) { return MessageBox.Show(text, caption); }
         public static DialogResult Show(string text, string caption, MessageBoxButtons buttons) { return MessageBox.Show(text, caption, buttons); }
-        public static DialogResult Show(string text, string caption, MessageBoxButtons buttons, MessageBoxIcon icon) { return MessageBox.Show(text, caption, buttons, icon); }
     }
 
     public class LabelControl : Label
@@ -170,7 +162,6 @@ namespace DevExpress.XtraEditors
             set { AutoSize = value != LabelAutoSizeMode.None && value != LabelAutoSizeMode.Vertical; }
         }
         public new BorderStyles BorderStyle { get; set; }
-        public UserLookAndFeel LookAndFeel { get; } = new UserLookAndFeel();
 
         protected override void OnPaint(PaintEventArgs e)
         {
@@ -247,10 +238,7 @@ namespace DevExpress.XtraEditors
 
     public class PanelControl : Panel, ISupportInitialize
     {
-        public AppearanceObject Appearance { get; } = new AppearanceObject();
         public new BorderStyles BorderStyle { get; set; }
-        public UserLookAndFeel LookAndFeel { get; } = new UserLookAndFeel();
-        public PanelControl() { AppearanceApply.Bind(this, Appearance); }
         public void BeginInit() { }
         public void EndInit() { }
     }
@@ -263,10 +251,6 @@ namespace DevExpress.XtraEditors
 
     public class GroupControl : GroupBox, ISupportInitialize
     {
-        public AppearanceObject Appearance { get; } = new AppearanceObject();
-        public AppearanceObject AppearanceCaption { get; } = new AppearanceObject();
-        public UserLookAndFeel LookAndFeel { get; } = new UserLookAndFeel();
-        public GroupControl() { AppearanceApply.Bind(this, Appearance); }
         public void BeginInit() { }
         public void EndInit() { }
     }

@@ -6,7 +6,6 @@ using System.Drawing;
 namespace DevExpress.Utils
 {
     public enum HorzAlignment { Default, Near, Center, Far }
-    public enum VertAlignment { Default, Top, Center, Bottom }
     public enum WordWrap { Default, Wrap, NoWrap }
     public enum DefaultBoolean { True, False, Default }
     public enum FormatType { None, Numeric, DateTime, Custom }
@@ -14,8 +13,7 @@ namespace DevExpress.Utils
 
     public class KeyShortcut
     {
-        public KeyShortcut(System.Windows.Forms.Keys key) { Key = key; }
-        public System.Windows.Forms.Keys Key { get; }
+        public KeyShortcut(System.Windows.Forms.Keys key) { }
     }
 
     public class AppearanceOptions
@@ -23,34 +21,20 @@ namespace DevExpress.Utils
         public bool UseFont { get; set; }
         public bool UseForeColor { get; set; }
         public bool UseBackColor { get; set; }
-        public bool UseBorderColor { get; set; }
         public bool UseTextOptions { get; set; }
-        public bool UseImage { get; set; }
     }
 
     public class TextOptions
     {
         public HorzAlignment HAlignment { get; set; }
-        public VertAlignment VAlignment { get; set; }
         public WordWrap WordWrap { get; set; }
-
-        /// <summary>The Windows Forms alignment of this horizontal alignment.</summary>
-        public ContentAlignment ToContentAlignment()
-        {
-            switch (HAlignment)
-            {
-                case HorzAlignment.Center: return ContentAlignment.MiddleCenter;
-                case HorzAlignment.Far: return ContentAlignment.MiddleRight;
-                default: return ContentAlignment.MiddleLeft;
-            }
-        }
     }
 
     /// <summary>Font and colours of a control part; Changed tells the owner to apply them.</summary>
     public class AppearanceObject
     {
         Font font;
-        Color foreColor, backColor, borderColor;
+        Color foreColor, backColor;
         public event EventHandler Changed;
 
         public AppearanceOptions Options { get; } = new AppearanceOptions();
@@ -58,8 +42,6 @@ namespace DevExpress.Utils
         public Font Font { get { return font; } set { font = value; Changed?.Invoke(this, EventArgs.Empty); } }
         public Color ForeColor { get { return foreColor; } set { foreColor = value; Changed?.Invoke(this, EventArgs.Empty); } }
         public Color BackColor { get { return backColor; } set { backColor = value; Changed?.Invoke(this, EventArgs.Empty); } }
-        public Color BorderColor { get { return borderColor; } set { borderColor = value; Changed?.Invoke(this, EventArgs.Empty); } }
-        public Color BackColor2 { get; set; }
     }
 
     public class SerializableAppearanceObject : AppearanceObject
@@ -88,12 +70,10 @@ namespace DevExpress.LookAndFeel
     {
         public string SkinName { get; set; }
         public bool UseDefaultLookAndFeel { get; set; } = true;
-        public void SetSkinStyle(string skinName) { SkinName = skinName; }
     }
 
     public class DefaultLookAndFeel : Component
     {
-        public DefaultLookAndFeel() { }
         public DefaultLookAndFeel(IContainer container) { container?.Add(this); }
         public UserLookAndFeel LookAndFeel { get; } = new UserLookAndFeel();
     }
@@ -101,6 +81,5 @@ namespace DevExpress.LookAndFeel
 
 namespace DevExpress.Data
 {
-    public enum SummaryItemType { None, Sum, Count, Min, Max, Average, Custom }
-    public enum ColumnSortOrder { None, Ascending, Descending }
+    public enum SummaryItemType { None, Sum }
 }

@@ -51,8 +51,8 @@ namespace DevExpress.XtraGrid.Columns
 
 namespace DevExpress.XtraGrid.Views.Base
 {
-    public enum ShowButtonModeEnum { Default, ShowAlways, ShowForFocusedRow, ShowForFocusedCell, ShowOnlyInEditor }
-    public enum ScrollVisibility { Never, Always, Auto }
+    public enum ShowButtonModeEnum { ShowAlways }
+    public enum ScrollVisibility { Always }
 
     public class BaseView : Component, ISupportInitialize
     {
@@ -74,7 +74,7 @@ namespace DevExpress.XtraGrid.Views.Grid.ViewInfo
 
 namespace DevExpress.XtraGrid.Views.Grid
 {
-    public enum DrawFocusRectStyle { None, CellFocus, RowFocus, RowFullFocus }
+    public enum DrawFocusRectStyle { CellFocus }
 
     public class GridViewAppearances
     {

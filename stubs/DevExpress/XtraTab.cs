@@ -14,8 +14,6 @@ namespace DevExpress.XtraTab
     {
         readonly TabControl owner;
         internal XtraTabPageCollection(TabControl owner) { this.owner = owner; }
-        public int Count => owner.TabPages.Count;
-        public XtraTabPage this[int index] => (XtraTabPage)owner.TabPages[index];
         public void Add(XtraTabPage page) { owner.TabPages.Add(page); }
         public void AddRange(XtraTabPage[] pages) { foreach (var p in pages) Add(p); }
     }

@@ -56,7 +56,6 @@ namespace DevExpress.XtraTreeList.Nodes
     {
         internal readonly List<TreeListNode> Items = new List<TreeListNode>();
         public int Count => Items.Count;
-        public TreeListNode this[int index] => Items[index];
         public IEnumerator<TreeListNode> GetEnumerator() { return Items.GetEnumerator(); }
         IEnumerator IEnumerable.GetEnumerator() { return Items.GetEnumerator(); }
     }
@@ -64,8 +63,8 @@ namespace DevExpress.XtraTreeList.Nodes
 
 namespace DevExpress.XtraTreeList
 {
-    public enum DrawFocusRectStyle { None, CellFocus, RowFocus, RowFullFocus }
-    public enum HitInfoType { None, Cell, Column, Button, Empty }
+    public enum DrawFocusRectStyle { None }
+    public enum HitInfoType { Cell, Empty }
 
     public class TreeListHitInfo
     {
@@ -108,6 +107,7 @@ namespace DevExpress.XtraTreeList
     public class TreeList : UserControl, ISupportInitialize
     {
         const int Indent = 16;
+        const string KeyFieldName = "ID", ParentFieldName = "ParentID";
         readonly VirtualGrid grid = new VirtualGrid();
         readonly List<TreeListNode> shown = new List<TreeListNode>();
         IList list;
@@ -128,8 +128,6 @@ namespace DevExpress.XtraTreeList
         public TreeListOptionsView OptionsView { get; } = new TreeListOptionsView();
         public TreeListNodes Nodes { get; private set; } = new TreeListNodes();
         public TreeListColumn FocusedColumn { get; set; }
-        public string KeyFieldName { get; set; } = "ID";
-        public string ParentFieldName { get; set; } = "ParentID";
 
         public event GetCustomNodeCellStyleEventHandler NodeCellStyle;
         public event CustomColumnDisplayTextEventHandler CustomColumnDisplayText;

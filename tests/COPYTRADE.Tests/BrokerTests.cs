@@ -157,14 +157,21 @@ namespace COPYTRADE.Tests
         static string 미체결() => string.Join(" ", BOYOO.ArrayNone.Take(BOYOO.CntNone)
             .Select(n => $"{n.운전자}:{n.종목코드}:{n.매도수구분}:{n.미체결수량}:{n.주문가격}"));
 
-        [Fact]
-        public void FollowBuysFillUnderTheirDriversOutsideSellTakesLotsInOrderAndCancelReturnsCash()
+        /// <summary>Account 55501000101 chosen and loaded as the viewer does it.</summary>
+        Acc 계좌선택()
         {
             Acc acc = BOYOO.accList.First(a => a.계좌번호 == "55501000101");
             acc.계좌비밀번호 = "0000";
             BOYOO.계좌번호 = acc.계좌번호;
             BOYOO.계좌비밀번호 = acc.계좌비밀번호;
             조회(acc);
+            return acc;
+        }
+
+        [Fact]
+        public void FollowBuysFillUnderTheirDriversOutsideSellTakesLotsInOrderAndCancelReturnsCash()
+        {
+            Acc acc = 계좌선택();
             Assert.Equal(10_000_000, BOYOO.Cash);
             Assert.Equal(0, BOYOO.CntHave + BOYOO.CntNone);
 
@@ -204,6 +211,44 @@ namespace COPYTRADE.Tests
             string 주문번호 = BOYOO.ArrayNone[0].주문번호;
             증권사.UI(() => ClassLS.ToCSPAT00800(주문번호, "100020", "5"));
             대기(() => BOYOO.CntNone == 0 && BOYOO.Cash == 9_930_000, () => $"{미체결()} {BOYOO.Cash}");
+        }
+
+        [Fact]
+        public void OpenOrderPastItsDriversGiveUpTimeIsCancelledOnceByTheViewersTimer()
+        {
+            Acc acc = 계좌선택();
+            long 현금 = BOYOO.Cash;
+            var log = new ConcurrentQueue<string>();
+            MyGlobal.EHandlerTrProcess sink = log.Enqueue;
+            Choojong.추종매수가능최상단스위치 = true;
+            Choojong.운용금잔여 = 100_000;
+            Choojong.추종매수가능[3] = true;
+            Choojong.추종배율[3] = 1;
+            Choojong.ReceivedMaemae += 주문;
+            try
+            {
+                // 4,990 + 2.5% = 5,110 after ticks, below the market: the order rests.
+                XingStandIn.Broker.Command("price 100030 5300");
+                Choojong.추종매매판단("D", "100030", 4, 2, 3, 4990);
+                대기(() => 미체결() == "D:100030:2:3:5110", () => 미체결());
+                Choojong.미체결포기시간사용[3] = true;
+                Choojong.미체결포기시간[3] = 1;
+                Thread.Sleep(1100);
+                MyGlobal.EventTrProcess += sink;
+                증권사.UI(FrmViwer.미체결포기취소);
+                증권사.UI(FrmViwer.미체결포기취소);
+                대기(() => BOYOO.CntNone == 0 && BOYOO.Cash == 현금, () => $"{미체결()} {BOYOO.Cash}");
+            }
+            finally
+            {
+                MyGlobal.EventTrProcess -= sink;
+                Choojong.ReceivedMaemae -= 주문;
+                Choojong.미체결포기시간사용[3] = Choojong.추종매수가능[3] = false;
+            }
+            Assert.Single(log, m => m.StartsWith("취소주문 100030"));
+            조회(acc);
+            Assert.Equal("", 미체결());
+            Assert.Equal(현금, BOYOO.Cash);
         }
     }
 }
