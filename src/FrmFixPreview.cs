@@ -14,13 +14,11 @@ namespace COPYTRADE
     public class FrmFixPreview : XtraForm
     {
         DataGridView dgv = new DataGridView();
-        List<보정계획Row> 계획;
 
         public List<보정계획Row> 선택된 { get; private set; }
 
         public FrmFixPreview(string driver, BindingList<보정계획Row> _계획)
         {
-            계획 = _계획.ToList();
             Text = "운전자 " + driver + " 수동보정 미리보기";
             Size = new System.Drawing.Size(900, 450);
             StartPosition = FormStartPosition.CenterParent;
@@ -33,7 +31,7 @@ namespace COPYTRADE
             string[] 컬럼 = { "driver", "매매", "종목명", "수량", "현재가", "총금액", "편차", "평단대비율", "비고" };
             foreach (string c in 컬럼) dgv.Columns.Add(c, c == "driver" ? "운전자" : c);
             for (int i = 1; i < dgv.Columns.Count; i++) dgv.Columns[i].ReadOnly = true;
-            foreach (보정계획Row r in 계획)
+            foreach (보정계획Row r in _계획)
                 dgv.Rows[dgv.Rows.Add(true, r.driver, r.매매, r.종목명, r.수량.ToString("N0"), r.현재가.ToString("N0"),
                     r.총금액.ToString("N0"), r.편차.ToString("N0"), r.평단대비율.ToString("N2"), r.비고)].Tag = r;
 
