@@ -96,6 +96,8 @@ namespace COPYTRADE.Xing
 
         public static void RequestToLS_8436JmMaster()
         {
+            // 응답이나 요청 실패 때 핸들러가 제거되므로 로그인할 때마다 다시 등록한다
+            XAQ8436.ReceiveData += Xing8436_ReceiveData;
             int rtnVal = XAQ8436.Request(false, null);
             if (rtnVal < 0)
             {
@@ -157,6 +159,7 @@ namespace COPYTRADE.Xing
             int rtnVal = XAQ_9945.Request(false, null);
             if (rtnVal < 0)
             {
+                MyLog.AddLogMM($"[NXT마스터:t9945] Request 에러 gubun:{_sijang} res:{rtnVal} {client?.GetErrorMessage(rtnVal)}");
             }
         }
 
@@ -231,8 +234,10 @@ namespace COPYTRADE.Xing
                 XAQ8407.SetFieldData("t8407InBlock", "nrec", 0, nCnt.ToString());
                 XAQ8407.SetFieldData("t8407InBlock", "shcode", 0, key);
 
-                XAQ8407.Request(false, null);
+                // 거절되면 응답이 오지 않으므로 남은 묶음을 위해 타이머를 다시 켠다
+                if (XAQ8407.Request(false, null) < 0) ti8407.Enabled = true;
             }
+            else ti8407.Enabled = true;
 
             멀티현재가리스트.RemoveAt(0);
         }
@@ -399,9 +404,10 @@ namespace COPYTRADE.Xing
             return false;
         }
 
-        static DateTime 장개시 { get; set; }
+        // KRX 시간대는 MySetting.현재거래소확인과 같은 08:51~15:39
+        static DateTime 장개시 { get; set; } = DateTime.Today.AddMinutes(8 * 60 + 51);
         static DateTime 장종료 { get; set; }
-        static DateTime 장후 { get; set; }
+        static DateTime 장후 { get; set; } = DateTime.Today.AddMinutes(15 * 60 + 39);
 
         public static string 현재거래소확인()
         {
@@ -759,7 +765,6 @@ namespace COPYTRADE.Xing
             XAQ_9945 = new EbestQuery.RawQuery(client);
             XAQ8436.ResFileName = RES_PATH + "t8436.res";
             XAQ8436.SetFieldData("t8436InBlock", "gubun", 0, "0");
-            XAQ8436.ReceiveData += Xing8436_ReceiveData;
 
             // 리얼 데이터 블록 레이아웃 미리 로드
             _layoutK3 = EbestQuery.ResParser.Load(RES_PATH + "K3_.res");
@@ -816,6 +821,7 @@ namespace COPYTRADE.Xing
             MyLog.WriteLoginLog(string.Format("[TRY] client.Login 반환 valid={0}", valid));
             if (!valid)
             {
+                client.OnLogin -= ClassEbest_Login;
                 string errMsg = client.GetLastErrorMessage();
                 MyLog.WriteLoginLog("[TRY] Login 호출 실패 → LsLogined(false) 발행. errMsg=" + errMsg);
                 MessageBox.Show("[로그인] 에러: " + errMsg);
@@ -1378,7 +1384,8 @@ namespace COPYTRADE.Xing
 
             BOYOO.미체결생성(jm, ordNo, orgNo, 매도수, 매도수형, mdfyQty, 0, mdfyQty, mdfyPrc, 호가유형, none.운전자);
 
-            // 주문금액 증감분만큼 현금/운용금 조정
+            // 주문금액 증감분만큼 현금/운용금 조정 — 매도 주문은 현금을 묶지 않으므로(SC3 취소와 같이) 매수 정정만
+            if (매도수 == "1") return;
             long 증감액 = none.주문가격 * mdfyQty - mdfyPrc * mdfyQty;
             if (증감액 > 0)
             {
@@ -1863,6 +1870,8 @@ namespace COPYTRADE.Xing
 
         private static void Ti33600_Tick(object sender, EventArgs e)
         {
+            // 33600 응답은 0424 평가손익Cache와 묶어 송신하므로 0424 조회가 끝난 뒤에 요청한다
+            if (ti0424Pnl.Enabled) return;
             accIdx++;
             if (accIdx < BOYOO.accList.Count)
             {

@@ -93,8 +93,8 @@ namespace COPYTRADE.Xing
                     // absolutely shares one entry.
                     if (_cache.TryGetValue(path, out ResLayout cached)) return cached;
                     ResLayout layout = ParseFile(path);
-                    _cache[path] = layout;
-                    return layout;
+                    if (layout != null) _cache[path] = layout;
+                    return layout ?? new ResLayout();
                 }
             }
 
@@ -103,10 +103,10 @@ namespace COPYTRADE.Xing
                 var layout = new ResLayout();
 
                 string[] lines;
-                // An unreadable file yields an empty layout, which is then cached, so later loads
-                // of that path also get the empty layout.
+                // An unreadable file yields null: Load hands out an empty layout without caching it,
+                // so a later load reads the file again.
                 try   { lines = File.ReadAllLines(path, XingEncoding.EUCKR); }
-                catch { return layout; }
+                catch { return null; }
 
                 ResBlockDef curBlock = null;
                 bool inDataMap   = false;
@@ -942,7 +942,7 @@ namespace COPYTRADE.Xing
                 {
                     // The continuation flag and key are only captured on completion, so the next
                     // Request(isNext: true) uses the key from the most recent finished reply.
-                    IsNext = (pkt.szContinue ?? "").Trim() == "1";
+                    IsNext = pkt.szContinue == '1';
                     _continueKey = IsNext ? (pkt.szContinueKey ?? "").Trim() : "";
                     // The request is unregistered before ReceiveData fires, so a handler that
                     // calls Request() again registers a fresh ID without colliding with this one.
@@ -1045,7 +1045,7 @@ namespace COPYTRADE.Xing
                     }
                 }
 
-                IsNext = (pkt.szContinue ?? "").Trim() == "1";
+                IsNext = pkt.szContinue == '1';
                 _continueKey = IsNext ? (pkt.szContinueKey ?? "").Trim() : "";
                 lock (_activeRequests) { _activeRequests.Remove(pkt.nRequestID); }
                 ReceiveData?.Invoke(trCode);

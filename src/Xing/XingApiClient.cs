@@ -45,11 +45,11 @@ namespace COPYTRADE.Xing
         public int nElapsedTime;                                 // 소요 시간 (ms)
         public int nDataMode;                          // 1: 압축, 2: 원본
         /// <summary>
-        /// A ByValTStr field stops at the first NUL, so a value that fills the whole width has no
-        /// terminator inside the buffer.
+        /// A ByValTStr field stops at the first NUL and keeps its last byte for one, so it holds at
+        /// most SizeConst - 1 characters; the one-byte continue flag is therefore a char.
         /// </summary>
         [MarshalAs(UnmanagedType.ByValTStr, SizeConst = 11)] public string szTrCode;
-        [MarshalAs(UnmanagedType.ByValTStr, SizeConst = 1)] public string szContinue;
+        public char szContinue;                                  // 연속 여부 1바이트 (NUL 종료 없음)
         [MarshalAs(UnmanagedType.ByValTStr, SizeConst = 19)] public string szContinueKey;
         [MarshalAs(UnmanagedType.ByValTStr, SizeConst = 31)] public string szUserData;
         [MarshalAs(UnmanagedType.ByValTStr, SizeConst = 17)] public string szBlockName;
@@ -385,7 +385,7 @@ namespace COPYTRADE.Xing
             try
             {
                 Marshal.StructureToPtr(inBlock, ptr, false);
-                return _window!.SafeInvoke(() => NativeMethods.ETK_Request(_window.Handle, trCode, ptr, size, next, continueKey, timeoutSec));
+                return _window!.SafeInvoke(() => NativeMethods.ETK_Request(_window.Handle, trCode, ptr, size, next, continueKey, timeoutSec), -1);
             }
             finally { Marshal.FreeHGlobal(ptr); }
         }
@@ -407,14 +407,14 @@ namespace COPYTRADE.Xing
                     // register the request ID before any reply for it is handled.
                     if (reqId >= 0) onReqId?.Invoke(reqId);
                     return reqId;
-                });
+                }, -1);
             }
             finally { Marshal.FreeHGlobal(ptr); }
         }
 
         /// RequestService API를 xingAPI 규격으로 호출한다.
         public int RequestService(string trCode, string data)
-            => _window!.SafeInvoke(() => NativeMethods.ETK_RequestService(_window.Handle, trCode ?? "", data ?? ""));
+            => _window!.SafeInvoke(() => NativeMethods.ETK_RequestService(_window.Handle, trCode ?? "", data ?? ""), -1);
 
         /// RequestServiceRaw API를 xingAPI 규격으로 호출한다.
         public int RequestServiceRaw(string trCode, byte[] data)
@@ -424,13 +424,13 @@ namespace COPYTRADE.Xing
             if (data == null || data.Length == 0) return RequestService(trCode, "");
             IntPtr ptr = Marshal.AllocHGlobal(data.Length);
             try { Marshal.Copy(data, 0, ptr, data.Length);
-                return _window!.SafeInvoke(() => NativeMethods.ETK_RequestServiceRaw(_window.Handle, trCode ?? "", ptr)); }
+                return _window!.SafeInvoke(() => NativeMethods.ETK_RequestServiceRaw(_window.Handle, trCode ?? "", ptr), -1); }
             finally { Marshal.FreeHGlobal(ptr); }
         }
 
         /// RequestLinkToHTS API를 xingAPI 규격으로 호출한다.
         public int RequestLinkToHTS(string linkKey, string data, string? filler = null)
-            => _window!.SafeInvoke(() => NativeMethods.ETK_RequestLinkToHTS(_window.Handle, linkKey ?? "", data ?? "", filler ?? ""));
+            => _window!.SafeInvoke(() => NativeMethods.ETK_RequestLinkToHTS(_window.Handle, linkKey ?? "", data ?? "", filler ?? ""), -1);
 
         /// Decompress API를 xingAPI 규격으로 호출한다.
         public byte[]? Decompress(byte[] src, int srcLen)
@@ -620,25 +620,29 @@ namespace COPYTRADE.Xing
                     using (var ev = new System.Threading.ManualResetEventSlim(false))
                     {
                         Exception? ex = null;
+                        int state = 0; // 0: queued, 1: running, 2: given up by the caller
                         // An exception is caught on the window thread and thrown again on the
                         // caller's thread. ev.Set in finally wakes the caller whether or not the
-                        // action fails.
-                        _pending = () => { try { a(); } catch (Exception e) { ex = e; } finally { ev.Set(); } };
+                        // action fails. An action its caller has given up on does not run.
+                        _pending = () => { if (Interlocked.CompareExchange(ref state, 1, 0) != 0) return; try { a(); } catch (Exception e) { ex = e; } finally { ev.Set(); } };
                         PostMessage(this.Handle, WM_INVOKE, IntPtr.Zero, IntPtr.Zero);
-                        // 10초 타임아웃으로 데드락 방지
-                        if (!ev.Wait(10000))
+                        // 10초 타임아웃으로 데드락 방지: 아직 시작하지 않은 작업은 취소되어 나중에도 실행되지 않는다
+                        if (!ev.Wait(10000) && Interlocked.CompareExchange(ref state, 2, 0) == 0)
                         {
                             System.Diagnostics.Debug.WriteLine("[SafeInvoke] 10초 타임아웃! 데드락 의심");
                             return;
                         }
+                        // Already running: its buffers stay allocated until it has finished.
+                        ev.Wait();
                         if (ex != null) throw ex;
                     }
                 }
             }
 
-            public T SafeInvoke<T>(System.Func<T> f)
+            /// <summary>Returns timedOut when the call was dropped after the 10-second wait.</summary>
+            public T SafeInvoke<T>(System.Func<T> f, T timedOut = default!)
             {
-                T result = default!;
+                T result = timedOut;
                 SafeInvoke(() => { result = f(); });
                 return result;
             }
@@ -646,11 +650,10 @@ namespace COPYTRADE.Xing
             protected override void WndProc(ref Message m)
             {
                 // WM_INVOKE takes the action queued by SafeInvoke and runs it on this thread. It is
-                // cleared before it runs: its ev.Set lets the next caller queue its own action.
+                // taken and cleared in one step, so an action a next caller queues meanwhile stays.
                 if (m.Msg == WM_INVOKE)
                 {
-                    System.Action a = _pending;
-                    _pending = null;
+                    System.Action a = Interlocked.Exchange(ref _pending, null);
                     a?.Invoke();
                     return;
                 }

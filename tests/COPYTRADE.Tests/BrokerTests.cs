@@ -2,6 +2,10 @@ using System;
 using System.Collections.Concurrent;
 using System.IO;
 using System.Linq;
+using System.Net;
+using System.Net.Sockets;
+using System.Reflection;
+using System.Text;
 using System.Threading;
 using System.Windows.Forms;
 using COPYTRADE.Xing;
@@ -10,13 +14,14 @@ using Xunit;
 namespace COPYTRADE.Tests
 {
     /// <summary>
-    /// One broker session on the xingAPI stand-in (stubs/xingapi) for the whole class: a wrong password first, then
-    /// the one login that can succeed in a process. Timers of ClassLS run on a thread of its own with a message loop.
+    /// One broker session on the xingAPI stand-in (stubs/xingapi) for the whole class: a wrong password first, then a
+    /// simulated login, then a second one in the same process on the real server (as after a signal server that was
+    /// down), which the tests go on with. Timers of ClassLS run on a thread of its own with a message loop.
     /// </summary>
     public sealed class 증권사 : IDisposable
     {
         public Control 창;
-        public bool? 실패결과, 성공결과;
+        public bool? 실패결과, 성공결과, 재로그인결과;
         public bool 실패창;
 
         public 증권사()
@@ -40,13 +45,14 @@ namespace COPYTRADE.Tests
                 준비.Wait();
             }
             if (오류 != null) throw 오류;
-            실패결과 = 로그인("wrong00", () =>
+            실패결과 = 로그인(false, "wrong00", () =>
             {
                 Form 상자 = null;
                 실패창 = 될때까지(() => (상자 = Application.OpenForms.Cast<Form>().FirstOrDefault(f => f.Text == "LS증권 로그인" && f.IsHandleCreated)) != null);
                 상자?.BeginInvoke(new MethodInvoker(상자.Close));
             });
-            if (실패창) 성공결과 = 로그인("test1234", () => { });
+            if (실패창) 성공결과 = 로그인(false, "test1234", () => { });
+            if (성공결과 == true) 재로그인결과 = 로그인(true, "test1234", () => { });
             UI(ClassLS.계좌초기화);
             될때까지(() => MyGlobal.jmDic.TryGetValue("100010", out JM jm) && jm.현재가 > 0 && jm.대용가 > 0);
         }
@@ -55,14 +61,14 @@ namespace COPYTRADE.Tests
         public static bool 될때까지(Func<bool> 조건)
             => SpinWait.SpinUntil(() => { try { return 조건(); } catch (Exception) { return false; } }, 10000);
 
-        static bool? 로그인(string 비밀번호, Action 대기중)
+        static bool? 로그인(bool 실서버, string 비밀번호, Action 대기중)
         {
             var 결과 = new BlockingCollection<bool>();
             ClassLS.MyDelegateLogin h = 결과.Add;
             ClassLS.LsLogined += h;
             try
             {
-                ClassLS.TryEbestLogin(false, "test01", 비밀번호, "");
+                ClassLS.TryEbestLogin(실서버, "test01", 비밀번호, 실서버 ? "cert1234" : "");
                 대기중();
                 return 결과.TryTake(out bool ok, 10000) ? ok : (bool?)null;
             }
@@ -107,6 +113,7 @@ namespace COPYTRADE.Tests
             Assert.True(증권사.실패창);
             Assert.False(증권사.실패결과);
             Assert.True(증권사.성공결과);
+            Assert.True(증권사.재로그인결과);
 
             Assert.Equal("100010 가나전자 70000 91000 49000 | 100020 다라화학 12100 15600 8400 | 100030 마바은행 4990 6500 3500 | 200010 사아바이오 25500 32500 17500 | 200020 자차소프트 3000 3900 2100",
                 string.Join(" | ", MyGlobal.jmDic.Values.OrderBy(j => j.종목코드).Select(j => $"{j.종목코드} {j.종목명} {j.현재가} {j.상한가} {j.하한가}")));
@@ -249,6 +256,64 @@ namespace COPYTRADE.Tests
             조회(acc);
             Assert.Equal("", 미체결());
             Assert.Equal(현금, BOYOO.Cash);
+        }
+
+        [Fact]
+        public void ACallTheBusyWindowThreadDoesNotTakeInTenSecondsFailsAndNeverRunsLater()
+        {
+            // A reply handler holds the broker's window thread for 11 s. All runs on the thread of ClassLS's timers,
+            // so no other call comes in meanwhile to take the dropped call's place.
+            var 느린조회 = new EbestQuery.RawQuery(ClassLS.client) { ResFileName = ClassLS.RES_PATH + "t8436.res" };
+            느린조회.SetFieldData("t8436InBlock", "gubun", 0, "0");
+            var 끝 = new ManualResetEventSlim();
+            느린조회.ReceiveData += _ => { Thread.Sleep(11000); 끝.Set(); };
+            bool 늦게실행 = false;
+            증권사.UI(() =>
+            {
+                Assert.True(느린조회.Request() >= 0);
+                Assert.Equal(-1, ClassLS.client.Request("t8436", Encoding.ASCII.GetBytes("0"), onReqId: _ => 늦게실행 = true));
+                Assert.True(끝.Wait(5000));
+                Assert.False(SpinWait.SpinUntil(() => 늦게실행, 2000));
+            });
+        }
+
+        [Fact]
+        public void ProfitReportOnTheRealServerCarriesEachAccountsUnrealizedProfit()
+        {
+            Assert.Equal("True", 계좌검증("55501000102", "1111"));
+            XingStandIn.Broker.Command("price 100020 12100");
+            XingStandIn.Broker.Command("hts buy 100020 10 12100");
+            XingStandIn.Broker.Command("price 100020 12200");
+            foreach (Acc a in BOYOO.accList) a.계좌비밀번호 = a.계좌번호 == "55501000102" ? "1111" : "0000";
+
+            var 서버 = new TcpListener(IPAddress.Loopback, 39175);
+            typeof(MySocket).GetField("ipAddress", BindingFlags.NonPublic | BindingFlags.Static).SetValue(null, IPAddress.Loopback);
+            서버.Start();
+            MySetting.이베스트아이디 = "test01";
+            try
+            {
+                Assert.True(MySocket.서버연결());
+                using (TcpClient 상대 = 서버.AcceptTcpClient())
+                {
+                    상대.ReceiveTimeout = 15000;
+                    NetworkStream s = 상대.GetStream();
+                    // As account setup starts them once the accounts are known.
+                    증권사.UI(() => { ClassLS.Start33600_Pnl(); ClassLS.Start0424_Pnl(); });
+                    var 수익 = new System.Collections.Generic.Dictionary<string, string>();
+                    while (수익.Count < 2)
+                    {
+                        var (구분, 필드) = MySocketTests.수신(s);
+                        if (구분 == "추종수익")
+                            수익[Encoding.Unicode.GetString(필드, 16, 필드.Length - 16)] = $"{BitConverter.ToInt64(필드, 0)} {BitConverter.ToInt64(필드, 8)}";
+                    }
+                    Assert.Equal("0 1000", 수익["55501000102"]);
+                }
+            }
+            finally
+            {
+                MySocket.연결정상해제();
+                서버.Stop();
+            }
         }
     }
 }

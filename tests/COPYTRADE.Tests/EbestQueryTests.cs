@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.IO;
 using System.Reflection;
+using System.Runtime.InteropServices;
 using System.Text;
 using COPYTRADE.Xing;
 using Xunit;
@@ -73,7 +74,21 @@ namespace COPYTRADE.Tests
             var reply = new List<byte>();
             foreach (var (name, price, diff) in new[] { ("삼성", "071000", "00150"), ("하이닉스", "180500", "-0125") })
                 reply.AddRange(EucKr.GetBytes(name.PadRight(8 - EucKr.GetByteCount(name) + name.Length) + " " + price + " " + diff + " "));
-            EbestQuery.RawQuery.DispatchResponse(new RECV_PACKET { nRequestID = 9001, szTrCode = "t9999", szBlockName = "t9999OutBlock1", szContinue = "1", szContinueKey = "K1" }, reply.ToArray());
+            // The packet read from the broker's memory as the window procedure reads it: 5 ints, szTrCode[11],
+            // the one-byte continue flag, szContinueKey[19], szUserData[31], szBlockName[17], lpData.
+            var 패킷 = new byte[107];
+            BitConverter.GetBytes(9001).CopyTo(패킷, 0);
+            Encoding.ASCII.GetBytes("t9999").CopyTo(패킷, 20);
+            패킷[31] = (byte)'1';
+            Encoding.ASCII.GetBytes("K1").CopyTo(패킷, 32);
+            Encoding.ASCII.GetBytes("t9999OutBlock1").CopyTo(패킷, 82);
+            IntPtr p = Marshal.AllocHGlobal(패킷.Length);
+            try
+            {
+                Marshal.Copy(패킷, 0, p, 패킷.Length);
+                EbestQuery.RawQuery.DispatchResponse(Marshal.PtrToStructure<RECV_PACKET>(p), reply.ToArray());
+            }
+            finally { Marshal.FreeHGlobal(p); }
 
             Assert.Equal("t9999", 받은TR);
             Assert.True(q.IsNext);

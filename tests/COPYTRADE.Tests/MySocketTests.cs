@@ -77,7 +77,7 @@ namespace COPYTRADE.Tests
             return b;
         }
 
-        static (string 구분, byte[] 필드) 수신(NetworkStream s)
+        internal static (string 구분, byte[] 필드) 수신(NetworkStream s)
         {
             byte[] 헤더 = 읽기(s, 8);
             Assert.Equal("@#", Encoding.Unicode.GetString(헤더, 0, 4));
