@@ -621,10 +621,13 @@ namespace COPYTRADE
                 have.SetHave(_jm, _신용구분, _보유수량, _매도가능수량, _평균매수단가, _매입금액, _평가금액, _평가손익, _수익률, _대출일자, _만기일자, _신용금액, _신용이자, driverKey);
                 bucket.Add(_신용일자, have);
 
-                // Only the array append happens here, without the holding lock that 보유제거 and 보유찾기
-                // take. The count grows by one per new holding.
-                ArrayHave[CntHave] = have;
-                CntHave++;
+                // The array append takes the holding lock that 보유제거 and 보유찾기 take. The count grows
+                // by one per new holding.
+                lock (ObjHave)
+                {
+                    ArrayHave[CntHave] = have;
+                    CntHave++;
+                }
             }
         }
 
@@ -855,14 +858,18 @@ namespace COPYTRADE
         private static TempOrder DequeueMatching(Queue<TempOrder> queue, string 종목, long 수량)
         {
             // Each item is dequeued once and either returned or re-enqueued at the back, so a miss
-            // leaves the queue in its original order and a hit leaves the remaining items in order
-            // too. The count is fixed before the loop so re-enqueued items are not visited twice.
+            // leaves the queue in its original order. On a hit the items after it are rotated to the
+            // back too, so the skipped ones are in front again. The count is fixed before the loop
+            // so re-enqueued items are not visited twice.
             int count = queue.Count;
             for (int i = 0; i < count; i++)
             {
                 TempOrder item = queue.Dequeue();
                 if (item.종목코드 == 종목 && item.수량 == 수량)
+                {
+                    for (int j = i + 1; j < count; j++) queue.Enqueue(queue.Dequeue());
                     return item;
+                }
                 queue.Enqueue(item); // 일치 안 하면 뒤로 회전해서 유지
             }
             return null;

@@ -249,9 +249,9 @@ namespace COPYTRADE
         public string TryEbestLogin(bool _isSimulation, string _id, string _pw, string _cpw)
         {
             bool isRealSvr = !_isSimulation;
-            // Keeps the previous ID so ClassLS_로그인응답 can tell whether the same account logged in
-            // again.
-            MySetting.이베스트아이디tmp = MySetting.이베스트아이디;
+            // Keeps the ID the program started with, whose data is saved, so ClassLS_로그인응답 can tell
+            // whether the same account logged in again; a failed or repeated attempt does not move it.
+            if (MySetting.이베스트아이디tmp == null) MySetting.이베스트아이디tmp = MySetting.이베스트아이디 ?? "";
             MySetting.이베스트아이디 = _id;
             MySetting.이베스트비밀번호 = _pw;
             MySetting.이베스트인증비밀번호 = _cpw;
@@ -393,7 +393,8 @@ namespace COPYTRADE
             DateTime resetTime = new DateTime(now.Year, now.Month, now.Day, resetHour, resetMinute, 0);
             // Requiring the process to have started before today's 03:00 stops a process that was
             // just restarted after 03:00 from restarting again.
-            DateTime startTime = System.Diagnostics.Process.GetCurrentProcess().StartTime;
+            DateTime startTime;
+            using (var 현재프로세스 = System.Diagnostics.Process.GetCurrentProcess()) startTime = 현재프로세스.StartTime;
             if (MySetting.마지막자동리스타트일자.Date != now.Date
                 && now >= resetTime && now.Hour < 4
                 && startTime < resetTime)

@@ -36,7 +36,7 @@ namespace COPYTRADE
             {
                 자동배정0424완료 = true;
                 // 0424 통과 → 구독설정 전송
-                try { MySocket.구독설정_보내기(); } catch { }
+                try { MySocket.구독설정_보내기(); } catch (Exception ex) { MyGlobal.RunEventTrProcess("구독설정 송신 실패: " + ex.Message); }
             }
         }
 

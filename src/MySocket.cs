@@ -53,6 +53,7 @@ namespace COPYTRADE
             catch (Exception ex)
             {
                 Console.WriteLine("서버연결():" + ex.Message);
+                client?.Close();
                 return false;
             }
         }
@@ -133,6 +134,7 @@ namespace COPYTRADE
             return bytes;
         }
 
+        private static readonly object 송신잠금 = new object();
         public static void 메세지송신(byte[] _bytes)
         {
             if (client != null)
@@ -143,6 +145,8 @@ namespace COPYTRADE
                     if (stream == null)
                         return;
 
+                    // 폴링 타이머와 다른 스레드의 송신이 한 프레임씩 나가도록 잠근다
+                    lock (송신잠금)
                     try
                     {
                         서버전송시각 = DateTime.Now;
@@ -411,6 +415,7 @@ namespace COPYTRADE
 
         private static void 폴링스레드()
         {
+            timerPollClient?.Dispose();
             timerPollClient = new System.Threading.Timer(new TimerCallback(폴링), null, 1000 * 10, 1000 * 10);
             pollingBytes = GenBytes폴링();
         }

@@ -102,11 +102,22 @@ namespace COPYTRADE
                 writer.WriteLine("REAL:" + (MySetting.이베스트실서버여부 ? "1" : "0"));
                 writer.WriteLine("AUTOLOGIN:" + MySetting.임시자동로그인);
                 writer.WriteLine("ID:" + MySetting.이베스트아이디);
-                writer.WriteLine("PW:" + MySetting.이베스트비밀번호);
-                writer.WriteLine("SERPW:" + MySetting.이베스트인증비밀번호);
+                writer.WriteLine("PW:" + 보호(MySetting.이베스트비밀번호));
+                writer.WriteLine("SERPW:" + 보호(MySetting.이베스트인증비밀번호));
                 writer.WriteLine("A:" + 계좌번호);
-                writer.WriteLine("P:" + 계좌비밀번호);
+                writer.WriteLine("P:" + 보호(계좌비밀번호));
             }
+        }
+
+        // 비밀번호는 현재 사용자만 풀 수 있게 DPAPI로 보호해 저장한다 (Base64에는 ':'가 없다)
+        static string 보호(string _평문) => string.IsNullOrEmpty(_평문) ? _평문
+            : Convert.ToBase64String(ProtectedData.Protect(System.Text.Encoding.UTF8.GetBytes(_평문), null, DataProtectionScope.CurrentUser));
+
+        // 보호되지 않은 이전 파일의 값은 그대로 쓴다
+        static string 해제(string _값)
+        {
+            try { return System.Text.Encoding.UTF8.GetString(ProtectedData.Unprotect(Convert.FromBase64String(_값), null, DataProtectionScope.CurrentUser)); }
+            catch (Exception) { return _값; }
         }
 
         public static void ReadAcc()
@@ -131,10 +142,10 @@ namespace COPYTRADE
                                 case "REAL": MySetting.임시실서버여부 = parts[1]; break;
                                 case "AUTOLOGIN": MySetting.임시자동로그인 = parts[1]; break;
                                 case "ID": MySetting.이베스트아이디 = parts[1]; break;
-                                case "PW": MySetting.이베스트비밀번호 = parts[1]; break;
-                                case "SERPW": MySetting.이베스트인증비밀번호 = parts[1]; break;
+                                case "PW": MySetting.이베스트비밀번호 = 해제(parts[1]); break;
+                                case "SERPW": MySetting.이베스트인증비밀번호 = 해제(parts[1]); break;
                                 case "A": MySetting.임시계좌번호 = parts[1]; break;
-                                case "P": MySetting.임시계좌비밀번호 = parts[1]; break;
+                                case "P": MySetting.임시계좌비밀번호 = 해제(parts[1]); break;
                             }
                         }
                     }

@@ -20,5 +20,16 @@ namespace COPYTRADE.Tests
             TempOrderQueue.CleanupOld();
             Assert.Equal("C", TempOrderQueue.Dequeue매수("000660", 3)?.운전자);
         }
+
+        [Fact]
+        public void TakingAMatchLeavesTheSkippedOrdersAheadOfTheLaterOnes()
+        {
+            TempOrderQueue.Enqueue매도("005380", 1, "A");
+            TempOrderQueue.Enqueue매도("035720", 2, "B");
+            TempOrderQueue.Enqueue매도("005380", 1, "C");
+            Assert.Equal("B", TempOrderQueue.Dequeue매도("035720", 2)?.운전자);
+            Assert.Equal("A", TempOrderQueue.Dequeue매도("005380", 1)?.운전자);
+            Assert.Equal("C", TempOrderQueue.Dequeue매도("005380", 1)?.운전자);
+        }
     }
 }

@@ -54,5 +54,41 @@ namespace COPYTRADE.Tests
             Assert.True(Choojong.추종매수가능[c]);
             Assert.Equal(3, Choojong.지정가틱[c]);
         }
+
+        [Fact]
+        public void TheLoginFileKeepsNoPasswordInPlainTextAndReadsItBack()
+        {
+            const string 파일 = @"C:\CopyTrade\acc.txt";
+            MySetting.임시자동로그인 = "1";
+            MySetting.이베스트아이디 = "test01";
+            MySetting.이베스트비밀번호 = "test1234";
+            MySetting.이베스트인증비밀번호 = "cert1234";
+            BOYOO.계좌번호 = "55501000101";
+            BOYOO.계좌비밀번호 = "0000";
+            try
+            {
+                MyTxt.WriteTxt_Acc();
+                string 내용 = File.ReadAllText(파일);
+                Assert.DoesNotContain("test1234", 내용);
+                Assert.DoesNotContain("cert1234", 내용);
+                Assert.DoesNotContain("P:0000" + Environment.NewLine, 내용);
+
+                MySetting.이베스트비밀번호 = MySetting.이베스트인증비밀번호 = null;
+                MyTxt.ReadAcc();
+                Assert.Equal(new[] { "test01", "test1234", "cert1234", "55501000101", "0000" }, new[] { MySetting.이베스트아이디,
+                    MySetting.이베스트비밀번호, MySetting.이베스트인증비밀번호, MySetting.임시계좌번호, MySetting.임시계좌비밀번호 });
+
+                // A file written before the passwords were protected still logs in.
+                File.WriteAllText(파일, "PW:test1234\nP:0000\n");
+                MyTxt.ReadAcc();
+                Assert.Equal(new[] { "test1234", "0000" }, new[] { MySetting.이베스트비밀번호, MySetting.임시계좌비밀번호 });
+            }
+            finally
+            {
+                File.Delete(파일);
+                MySetting.임시자동로그인 = MySetting.이베스트아이디 = MySetting.이베스트비밀번호 = MySetting.이베스트인증비밀번호 = null;
+                MySetting.임시계좌번호 = MySetting.임시계좌비밀번호 = BOYOO.계좌비밀번호 = null;
+            }
+        }
     }
 }
