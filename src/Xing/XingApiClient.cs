@@ -614,7 +614,7 @@ namespace COPYTRADE.Xing
                 // and then waiting would block the thread that has to handle the post.
                 if (Thread.CurrentThread == _owner._uiThread) { a(); return; }
                 // The lock lets only one call use _pending at a time, so a second caller cannot
-                // overwrite a queued action.
+                // overwrite a queued action that is still awaited.
                 lock (_invokeLock)
                 {
                     using (var ev = new System.Threading.ManualResetEventSlim(false))
