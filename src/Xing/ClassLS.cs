@@ -405,9 +405,9 @@ namespace COPYTRADE.Xing
         }
 
         // KRX 시간대는 MySetting.현재거래소확인과 같은 08:51~15:39
-        static DateTime 장개시 { get; set; } = DateTime.Today.AddMinutes(8 * 60 + 51);
+        static DateTime 장개시 { get; set; } = MySetting.시각0851;
         static DateTime 장종료 { get; set; }
-        static DateTime 장후 { get; set; } = DateTime.Today.AddMinutes(15 * 60 + 39);
+        static DateTime 장후 { get; set; } = MySetting.시각1539;
 
         public static string 현재거래소확인()
         {
