@@ -1194,7 +1194,7 @@ namespace COPYTRADE.Xing
             long ordQty = RealGetLong(_layoutSC0, raw, "ordqty");
             long ordPrc = RealGetLong(_layoutSC0, raw, "ordprice");
             string orgNo = RealGetField(_layoutSC0, raw, "orgordno");
-            string 신용구분 = RealGetField(_layoutSC0, raw, "tongsingb");
+            string 통신매체구분 = RealGetField(_layoutSC0, raw, "tongsingb");
             string loanDt = RealGetField(_layoutSC0, raw, "loandt").Trim();
             string 호가유형 = RealGetField(_layoutSC0, raw, "etfhogagb").Trim();
 
@@ -1208,7 +1208,7 @@ namespace COPYTRADE.Xing
                 if (none == null)
                 {
                     string 운전자 = null;
-                    if (신용구분 == "41")
+                    if (통신매체구분 == "41")
                     {
                         if (매도수 == "2") { TempOrder t = TempOrderQueue.Dequeue매수(shtCode, ordQty); 운전자 = t == null ? null : t.운전자; }
                         else if (매도수 == "1") { TempOrder t = TempOrderQueue.Dequeue매도(shtCode, ordQty); 운전자 = t == null ? null : t.운전자; }
@@ -1217,7 +1217,7 @@ namespace COPYTRADE.Xing
                 }
             }
 
-            if (신용구분 != "41")
+            if (통신매체구분 != "41")
             {
                 if (trCode == "SONAT000" || trCode == "SONAT003")
                 {
@@ -1256,7 +1256,7 @@ namespace COPYTRADE.Xing
             string orgNo = RealGetField(_layoutSC1, raw, "orgordno").Trim();
             string loanDt = RealGetField(_layoutSC1, raw, "Loandt").Trim();
             string 신용구분 = RealGetField(_layoutSC1, raw, "mgntrncode").Trim();
-            string 모의여부 = RealGetField(_layoutSC1, raw, "commdacode").Trim();
+            string 통신매체구분 = RealGetField(_layoutSC1, raw, "commdacode").Trim();
             string 호가유형 = RealGetField(_layoutSC1, raw, "ordprcptncode");
             string shtIsuNo = RealGetField(_layoutSC1, raw, "shtnIsuno").Replace("A", "").Trim();
             long credtExecAmt = RealGetLong(_layoutSC1, raw, "crdtexecamt");
@@ -1269,7 +1269,7 @@ namespace COPYTRADE.Xing
                 if (none == null)
                 {
                     string 운전자 = null;
-                    if (모의여부 == "41")
+                    if (통신매체구분 == "41")
                     {
                         if (매도수 == "2") { TempOrder t = TempOrderQueue.Dequeue매수(shtIsuNo, ordQty); 운전자 = t == null ? null : t.운전자; }
                         else if (매도수 == "1") { TempOrder t = TempOrderQueue.Dequeue매도(shtIsuNo, ordQty); 운전자 = t == null ? null : t.운전자; }
@@ -1285,7 +1285,7 @@ namespace COPYTRADE.Xing
                 DateTime d;
                 if (DateTime.TryParseExact(loanDt, "yyyyMMdd", null, System.Globalization.DateTimeStyles.None, out d)) dtLoan = d;
 
-                if (모의여부 != "41" && 매도수 == "1")
+                if (통신매체구분 != "41" && 매도수 == "1")
                 {
                     // 외부 매도 — 운전자별 보유에서 순서대로 차감
                     long 보유차감 = execQty;
@@ -1355,7 +1355,7 @@ namespace COPYTRADE.Xing
                 }
             }
 
-            try { MySocket.매매로그송신(shtIsuNo, 매도수, 모의여부, execQty, execPrc, accNo); } catch { }
+            try { MySocket.매매로그송신(shtIsuNo, 매도수, 통신매체구분, execQty, execPrc, accNo); } catch { }
         }
 
         // SC2 정정
@@ -1414,7 +1414,7 @@ namespace COPYTRADE.Xing
             long ordPrc = RealGetLong(_layoutSC3, raw, "ordprc");
             string 매도수형 = RealGetField(_layoutSC3, raw, "bnstp").Trim() == "1" ? "매도" : "매수";
             string loanDt = RealGetField(_layoutSC3, raw, "Loandt").Trim();
-            string 신용 = RealGetField(_layoutSC3, raw, "commdacode").Trim();
+            string 통신매체구분 = RealGetField(_layoutSC3, raw, "commdacode").Trim();
 
             DateTime dtLoan = DateTime.MaxValue;
             DateTime d;
@@ -1429,7 +1429,7 @@ namespace COPYTRADE.Xing
             // 매도: 매도가능수량 복원, 매수: 취소수량 × 주문단가만큼 현금 복원
             if (매도수형 == "매도")
             {
-                if (신용 == "41")
+                if (통신매체구분 == "41")
                 {
                     String 운전자key = none.운전자 ?? "";
                     SortedDictionary<DateTime, HAVE> have2;
@@ -1463,14 +1463,14 @@ namespace COPYTRADE.Xing
             long rjtQty = RealGetLong(_layoutSC4, raw, "rjtqty");
             long ordPrc = RealGetLong(_layoutSC4, raw, "ordprc");
             string loanDt = RealGetField(_layoutSC4, raw, "Loandt").Trim();
-            string 신용 = RealGetField(_layoutSC4, raw, "commdacode");
+            string 통신매체구분 = RealGetField(_layoutSC4, raw, "commdacode");
             string trCode = RealGetField(_layoutSC4, raw, "trcode");
 
             DateTime dtLoan = DateTime.MaxValue;
             DateTime d;
             if (DateTime.TryParseExact(loanDt, "yyyyMMdd", null, System.Globalization.DateTimeStyles.None, out d)) dtLoan = d;
 
-            if (신용 != "41") return;
+            if (통신매체구분 != "41") return;
 
             if (trCode == "SONAT000")
             {
