@@ -248,11 +248,11 @@ namespace COPYTRADE.Xing
             for (int r = 0; r < count; r++)
             {
                 string Expcode = XAQ8407.GetFieldData("t8407OutBlock1", "shcode", r);
-                long Jisu;
-                Jisu = long.TryParse(XAQ8407.GetFieldData("t8407OutBlock1", "price", r), out Jisu) ? Jisu : 0;    // 현재가
+                long 현재가;
+                현재가 = long.TryParse(XAQ8407.GetFieldData("t8407OutBlock1", "price", r), out 현재가) ? 현재가 : 0;    // 현재가
 
                 JM jm;
-                if (jmDic.TryGetValue(Expcode, out jm)) jm.현재가 = Jisu;
+                if (jmDic.TryGetValue(Expcode, out jm)) jm.현재가 = 현재가;
             }
             ti8407.Enabled = true;
         }
