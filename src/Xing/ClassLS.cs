@@ -1905,15 +1905,15 @@ namespace COPYTRADE.Xing
 
         private static void XAQ_FOCCQ33600_ReceiveData(string szTrCode) // 0424 평가손익Cache와 묶어서 송신
         {
-            string 계좌수익률 = XAQ_FOCCQ33600.GetFieldData("FOCCQ33600OutBlock1", "AcntNo", 0).Trim();
+            string 계좌번호 = XAQ_FOCCQ33600.GetFieldData("FOCCQ33600OutBlock1", "AcntNo", 0).Trim();
             long 매매이익 = Convert.ToInt64(XAQ_FOCCQ33600.GetFieldData("FOCCQ33600OutBlock2", "InvstPlAmt", 0));
 
             long 평가이익 = 0;
             lock (평가손익Cache)
             {
-                평가손익Cache.TryGetValue(계좌수익률, out 평가이익);
+                평가손익Cache.TryGetValue(계좌번호, out 평가이익);
             }
-            MySocket.계좌수익률송신(계좌수익률, 매매이익, 평가이익);
+            MySocket.계좌수익률송신(계좌번호, 매매이익, 평가이익);
         }
         #endregion 계좌상세갱신 요청 TR - 33600 계좌별 손익
 
