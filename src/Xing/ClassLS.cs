@@ -1583,20 +1583,20 @@ namespace COPYTRADE.Xing
             if (BOYOO.accList.Count > 0) return;
             if (client == null) return;
 
-            foreach (string a2 in client.GetAccountList())
+            foreach (string 계좌번호 in client.GetAccountList())
             {
-                if (string.IsNullOrEmpty(a2)) continue;
-                string 별칭 = "";
-                string 지점 = "";
-                string 실명 = "";
+                if (string.IsNullOrEmpty(계좌번호)) continue;
+                string 계좌명 = "";
+                string 계좌상세 = "";
+                string 계좌별명 = "";
                 try
                 {
-                    별칭 = client.GetAccountName(a2) ?? "";
-                    지점 = client.GetAcctDetailName(a2) ?? "";
-                    실명 = client.GetAcctNickname(a2) ?? "";
+                    계좌명 = client.GetAccountName(계좌번호) ?? "";
+                    계좌상세 = client.GetAcctDetailName(계좌번호) ?? "";
+                    계좌별명 = client.GetAcctNickname(계좌번호) ?? "";
                 }
                 catch { }
-                BOYOO.accList.Add(new Acc(a2, "", 별칭, 지점, 실명));
+                BOYOO.accList.Add(new Acc(계좌번호, "", 계좌명, 계좌상세, 계좌별명));
             }
 
             Start33600_Pnl();
