@@ -654,8 +654,7 @@ namespace COPYTRADE.Xing
             ti22200.Stop();
             if (list22200.Count > 0)
             {
-                Acc acc = list22200[0];
-                RequestToLS_Cash(acc);
+                RequestToLS_Cash(list22200[0]);
             }
         }
 
