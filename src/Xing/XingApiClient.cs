@@ -725,13 +725,13 @@ namespace COPYTRADE.Xing
                 int cmd = m.WParam.ToInt32();
                 switch (cmd)
                 {
-                    case 1: // REQUEST_DATA
+                    case XM.REQUEST_DATA:
                         {
                             RECV_PACKET pkt = Marshal.PtrToStructure<RECV_PACKET>(m.LParam);
                             _owner.RaiseReceiveData(pkt);
                         }
                         break;
-                    case 2: // MESSAGE_DATA
+                    case XM.MESSAGE_DATA:
                         {
                             MSG_PACKET pkt = Marshal.PtrToStructure<MSG_PACKET>(m.LParam);
                             // Handlers run before the release, so MessageEventArgs has copied the
@@ -741,14 +741,14 @@ namespace COPYTRADE.Xing
                             NativeMethods.ETK_ReleaseMessageData(m.LParam);
                         }
                         break;
-                    case 3: // SYSTEM_ERROR
+                    case XM.SYSTEM_ERROR:
                         {
                             MSG_PACKET pkt = Marshal.PtrToStructure<MSG_PACKET>(m.LParam);
                             _owner.RaiseMessage(pkt, true);
                             NativeMethods.ETK_ReleaseMessageData(m.LParam);
                         }
                         break;
-                    case 4: // RELEASE_DATA
+                    case XM.RELEASE_DATA:
                         {
                             int reqId = m.LParam.ToInt32();
                             // The request data is released before host handlers run, so handlers
