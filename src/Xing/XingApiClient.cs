@@ -357,12 +357,12 @@ namespace COPYTRADE.Xing
         public bool Connect(string ip = "demo.ebestsec.co.kr", int port = 20001, int timeoutMs = 10000)
         {
             // The window is registered and connected from its own thread; native callbacks are
-            // sent to this window handle. The value 1024 sets the message base that the XM
+            // sent to this window handle. XM.BASE sets the message base that the XM
             // constants expect.
             return _window!.SafeInvoke(() =>
             {
                 NativeMethods.ETK_SetMainWnd(_window.Handle); // ★ UI 스레드에서 윈도우 등록
-                return NativeMethods.ETK_Connect(_window.Handle, ip, port, 1024, timeoutMs, -1);
+                return NativeMethods.ETK_Connect(_window.Handle, ip, port, XM.BASE, timeoutMs, -1);
             });
         }
 
