@@ -18,8 +18,7 @@ namespace COPYTRADE.Xing
         /// Code page 949 is the Korean ANSI code page; field offsets and lengths are byte counts,
         /// so text must be decoded with it rather than as UTF-16 or UTF-8.
         /// </summary>
-        private static readonly Encoding _euckr = Encoding.GetEncoding(949);
-        public static string Rs(byte[] d, int s, int l) => _euckr.GetString(d, s, l).Trim();
+        public static string Rs(byte[] d, int s, int l) => XingEncoding.EUCKR.GetString(d, s, l).Trim();
         /// <summary>
         /// A field that is blank or not numeric parses to 0 instead of throwing, so a missing value
         /// and a real zero look the same.
@@ -456,14 +455,14 @@ namespace COPYTRADE.Xing
         {
             // The length passed is in code page 949 bytes, not in chars, so keys with Korean
             // characters report their real size.
-            int keyLenBytes = System.Text.Encoding.GetEncoding(949).GetByteCount(key);
+            int keyLenBytes = XingEncoding.EUCKR.GetByteCount(key);
             return NativeMethods.ETK_AdviseRealData(_window!.Handle, trCode, key, keyLenBytes);
         }
 
         /// UnadviseReal API를 xingAPI 규격으로 호출한다.
         public bool UnadviseReal(string trCode, string key)
         {
-            int keyLenBytes = System.Text.Encoding.GetEncoding(949).GetByteCount(key);
+            int keyLenBytes = XingEncoding.EUCKR.GetByteCount(key);
             return NativeMethods.ETK_UnadviseRealData(_window!.Handle, trCode, key, keyLenBytes);
         }
 
