@@ -747,7 +747,7 @@ namespace COPYTRADE
 
                     // "A" → 0
                     int idx = none.운전자[0] - 'A';
-                    if (idx < 0 || idx >= 7) continue;
+                    if (idx < 0 || idx >= Choojong.운전자수) continue;
 
                     // 시간 기준
                     if (Choojong.미체결포기시간사용[idx])
