@@ -346,9 +346,9 @@ namespace COPYTRADE
 
             if (MyGlobal.jmDic.TryGetValue(_shcode, out JM _jm))
             {
-                if (_jm.haveDic.TryGetValue(_운전자구분자, out SortedDictionary<DateTime, HAVE> 람다보유목록) && 람다보유목록.Count > 0)
+                if (_jm.haveDic.TryGetValue(_운전자구분자, out SortedDictionary<DateTime, HAVE> 운전자보유목록) && 운전자보유목록.Count > 0)
                 {
-                    List<HAVE> 매도대상목록 = 람다보유목록.Values.ToList();
+                    List<HAVE> 매도대상목록 = 운전자보유목록.Values.ToList();
 
                     // Sells round up, while buys truncate. With scale 0.01, a 3-share lead fill
                     // buys 0 shares but sells 1. Small holdings can therefore still be reduced.
