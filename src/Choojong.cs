@@ -297,8 +297,7 @@ namespace COPYTRADE
                 }
                 else
                 {
-                    string 지표 = $"추종매수X: {_jm.종목명} 주문예정수량=0, 운전자:{_운전자구분자} shcode:{_shcode} 체결수량:{_체결수량}";
-                    MyGlobal.RunEventTrProcess(지표);
+                    MyGlobal.RunEventTrProcess($"추종매수X: {_jm.종목명} 주문예정수량=0, 운전자:{_운전자구분자} shcode:{_shcode} 체결수량:{_체결수량}");
                 }
             }
         }
