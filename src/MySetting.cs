@@ -37,8 +37,8 @@ namespace COPYTRADE
         /// These times are fixed to the date of first use. A process still running past midnight
         /// compares against the previous day's times.
         /// </summary>
-        internal static DateTime 시각0851 = Convert.ToDateTime(DateTime.Now.Date.AddMinutes(8 * 60 + 51));
-        internal static DateTime 시각1539 = Convert.ToDateTime(DateTime.Now.Date.AddMinutes(15 * 60 + 39));
+        internal static DateTime 시각0851 = DateTime.Now.Date.AddMinutes(8 * 60 + 51);
+        internal static DateTime 시각1539 = DateTime.Now.Date.AddMinutes(15 * 60 + 39);
 
         // NXT 프리마켓에서 상/하한가 지정가 주문이 거부되는 것에 대응하는 설정
         public static bool NXT프리_상하한가금지 { get; set; } = false;
