@@ -152,13 +152,13 @@ namespace COPYTRADE
                 }
             }
         }
-        // 0415. 경로 지정용 선택 인자. 생략 시 기존 고정 경로(C:\CopyTrade\choojong.txt) 유지.
+        // 경로 지정용 선택 인자. 생략 시 기존 고정 경로(C:\CopyTrade\choojong.txt) 유지.
         public static void WriteTxt_Choojong(string _filePath = null)
         {
             // The folder is taken from the full path, so a relative path or a file name alone
             // still gets its directory created.
             string filePath = _filePath ?? @"C:\CopyTrade\choojong.txt";
-            // 0417. 마지막 "\" 뒤가 파일명일 때도 폴더 생성 실패 방지. 경로에서 디렉토리부만 추출하여 생성.
+            // 마지막 "\" 뒤가 파일명일 때도 폴더 생성 실패 방지. 경로에서 디렉토리부만 추출하여 생성.
             string dir = System.IO.Path.GetDirectoryName(System.IO.Path.GetFullPath(filePath));
             if (!Directory.Exists(dir))
             {
@@ -192,19 +192,17 @@ namespace COPYTRADE
                     writer.WriteLine($"GIVEUPVALUE_{ch}:{Choojong.추종매수포기호가잔량금액[i]}");
                     writer.WriteLine($"USE_GIVEUPRATIO_{ch}:{(Choojong.추종스위치_매수포기비율[i] ? 1 : 0)}");
                     writer.WriteLine($"GIVEUPRATIO_{ch}:{Choojong.추종매수포기호가잔량비율[i]}");
-                    // 0417 수정.
                     writer.WriteLine($"USE_NONEGIVEUPTIME_{ch}:{(Choojong.미체결포기시간사용[i] ? 1 : 0)}");
                     writer.WriteLine($"NONEGIVEUPTIME_{ch}:{Choojong.미체결포기시간[i]}");
                     writer.WriteLine($"USE_NONEGIVEUPRATIO_{ch}:{(Choojong.미체결포기비율사용[i] ? 1 : 0)}");
                     writer.WriteLine($"NONEGIVEUPRATIO_{ch}:{Choojong.미체결포기비율[i]}");
-                    // 0420 추가.
                     writer.WriteLine($"MD_{ch}:{(Choojong.추종매도가능[i] ? 1 : 0)}");
                     writer.WriteLine($"AUTOMD_{ch}:{(Choojong.자동보정매도가능[i] ? 1 : 0)}");
                 }
             }
         }
 
-        // 0415. 경로 지정용 선택 인자.
+        // 경로 지정용 선택 인자.
         public static void ReadChoojong(string _filePath = null)
         {
             string filePath = _filePath ?? @"C:\CopyTrade\choojong.txt";
@@ -247,7 +245,7 @@ namespace COPYTRADE
                         continue;
                     }
 
-                    // 0415. 키의 마지막 문자(A..G)로 운전자 인덱스, 마지막 '_' 앞을 접두부로 처리. 접두부에 _ 가 쓰이므로 필드별로 split 안 함.
+                    // 키의 마지막 문자(A..G)로 운전자 인덱스, 마지막 '_' 앞을 접두부로 처리. 접두부에 _ 가 쓰이므로 필드별로 split 안 함.
                     char grp = key[key.Length - 1];
                     int idx = grp - 'A';
                     if (idx < 0 || idx >= 7) continue;
@@ -287,7 +285,6 @@ namespace COPYTRADE
                         case "GIVEUPRATIO":
                             Choojong.추종매수포기호가잔량비율[idx] = double.TryParse(val, out double gr) ? gr : 0.3;
                             break;
-                        // 0417 수정.
                         case "USE_NONEGIVEUPTIME":
                             Choojong.미체결포기시간사용[idx] = val == "1";
                             break;
@@ -300,7 +297,6 @@ namespace COPYTRADE
                         case "NONEGIVEUPRATIO":
                             Choojong.미체결포기비율[idx] = double.TryParse(val, out double nr2) ? nr2 : 2.5;
                             break;
-                            // 0420 추가.
                         case "MD":
                             Choojong.추종매도가능[idx] = val == "1";
                             break;
@@ -315,7 +311,7 @@ namespace COPYTRADE
 
         public static void WriteTxt_HaveState()
         {
-            // 0421. 이전 run 보유 영속화(운전자별 버킷 분리) 포맷.
+            // 이전 run 보유 영속화(운전자별 버킷 분리) 포맷.
             // 한 줄 = 버킷 한 개. 운전자=="" 인 보유는 저장하지 않는다.
             // 형식: 종목코드|운전자|신용일자|보유수량|매도가능수량|평균매수단가|매입금액|신용금액|신용이자
             // 신용일자 == DateTime.MaxValue (비신용) 는 sentinel "MAX" 로 직렬화 (DateTime.MaxValue 라운드트립 방지).
@@ -344,7 +340,7 @@ namespace COPYTRADE
         }
 
         /// <summary>
-        /// 파일에서 종목별 보유 스냅샷을 읽어 반환. 0421 부터 운전자 정보 포함.
+        /// 파일에서 종목별 보유 스냅샷을 읽어 반환. 운전자 정보 포함.
         /// 반환: 종목코드 → List&lt;HaveSnapshot&gt; (한 종목에 운전자 버킷 여러 개 가능)
         /// </summary>
         public static Dictionary<string, List<HaveSnapshot>> ReadHaveState()
@@ -362,7 +358,7 @@ namespace COPYTRADE
                     string[] parts = line.Split('|');
                     // Lines with fewer than 9 fields are skipped, so a file in an older layout
                     // without the follower field loads nothing.
-                    if (parts.Length < 9) continue;       // 0421 부터 운전자 슬롯 포함 9칸
+                    if (parts.Length < 9) continue;       // 운전자 슬롯 포함 9칸
 
                     if (string.IsNullOrEmpty(parts[1])) continue; // 운전자 없는 보유(배정 대기)는 로드하지 않음
 
