@@ -179,7 +179,7 @@ namespace COPYTRADE
 
                 // Seven followers, A to G, are written. ReadChoojong decodes the key suffix back
                 // to index 0..6, so both methods must use the same count.
-                for (int i = 0; i < 7; i++)
+                for (int i = 0; i < Choojong.운전자수; i++)
                 {
                     var ch = (char)('A' + i);
                     writer.WriteLine($"RATIO_{ch}:{Choojong.추종배율[i]}");
@@ -248,7 +248,7 @@ namespace COPYTRADE
                     // 키의 마지막 문자(A..G)로 운전자 인덱스, 마지막 '_' 앞을 접두부로 처리. 접두부에 _ 가 쓰이므로 필드별로 split 안 함.
                     char grp = key[key.Length - 1];
                     int idx = grp - 'A';
-                    if (idx < 0 || idx >= 7) continue;
+                    if (idx < 0 || idx >= Choojong.운전자수) continue;
                     int lastIdx = key.LastIndexOf('_');
                     if (lastIdx < 0) continue;
                     string prefix = key.Substring(0, lastIdx);
@@ -445,7 +445,7 @@ namespace COPYTRADE
                     long 파일합 = 0;
                     foreach (HaveSnapshot s in 파일리스트) 파일합 += s.보유수량;
                     string tradeDate = 신용일자 == DateTime.MaxValue ? "현금" : 신용일자.ToString("yyyyMMdd");
-                    string 신용구분 = (int)라이브.신용구분 == 0 ? "현금" : "신용";
+                    string 신용구분 = 라이브.신용구분 == 0 ? "현금" : "신용";
                     string 비교키 = 신용일자 == DateTime.MaxValue ? "" : 신용일자.ToString("yyyyMMdd");
 
                     // 라이브 주당 가격/금액 — 파일 항목과 비율로 축소·배분
@@ -563,8 +563,8 @@ namespace COPYTRADE
             {
                 // Only the first character of the name is used as the index, and anything outside
                 // A..G is skipped.
-                int drv = (int)drvNm[0] - (int)'A'; // 인덱스 0~6
-                if (drv < 0 || drv >= 7) continue;
+                int drv = drvNm[0] - 'A'; // 인덱스 0~6
+                if (drv < 0 || drv >= Choojong.운전자수) continue;
                 if (!Choojong.추종매수가능[drv]) continue;  // 추종매수가능 비활성 운전자는 건너뜀
                 double ratio = Choojong.추종배율[drv];
                 if (ratio <= 0) continue;  // 배율 미설정
@@ -634,7 +634,7 @@ namespace COPYTRADE
 
                         long price = emptyHv.보유수량 > 0 ? emptyHv.평가금액 / emptyHv.보유수량 : 0;
                         long avgPrice = emptyHv.평균매수단가;
-                        string creditStr = (int)emptyHv.신용구분 == 0 ? "현금" : "신용";
+                        string creditStr = emptyHv.신용구분 == 0 ? "현금" : "신용";
                         string tradeDate = key == DateTime.MaxValue ? "" : key.ToString("yyyyMMdd");
 
                         // The "" bucket is removed completely and rebuilt below with only the part
