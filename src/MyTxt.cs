@@ -332,9 +332,8 @@ namespace COPYTRADE
 
                     // The cash date is written as the MAX token and read back as
                     // DateTime.MaxValue. Any other date goes through yyyyMMdd.
-                    string holder = have.신용일자 == DateTime.MaxValue ? DATE_TOKEN_MAX : have.신용일자.ToString("yyyyMMdd");
-                    string drv = have.운전자;
-                    writer.WriteLine($"{have.jm.종목코드}|{drv}|{holder}|{have.보유수량}|{have.매도가능수량}|{have.평균매수단가}|{have.매입금액}|{have.신용금액}|{have.신용이자}");
+                    string 신용일자문자열 = have.신용일자 == DateTime.MaxValue ? DATE_TOKEN_MAX : have.신용일자.ToString("yyyyMMdd");
+                    writer.WriteLine($"{have.jm.종목코드}|{have.운전자}|{신용일자문자열}|{have.보유수량}|{have.매도가능수량}|{have.평균매수단가}|{have.매입금액}|{have.신용금액}|{have.신용이자}");
                 }
             }
         }
@@ -362,9 +361,9 @@ namespace COPYTRADE
 
                     if (string.IsNullOrEmpty(parts[1])) continue; // 운전자 없는 보유(배정 대기)는 로드하지 않음
 
-                    DateTime holder;
-                    if (parts[2] == DATE_TOKEN_MAX) holder = DateTime.MaxValue;
-                    else if (!DateTime.TryParseExact(parts[2], "yyyyMMdd", null, System.Globalization.DateTimeStyles.None, out holder)) continue;
+                    DateTime 신용일자;
+                    if (parts[2] == DATE_TOKEN_MAX) 신용일자 = DateTime.MaxValue;
+                    else if (!DateTime.TryParseExact(parts[2], "yyyyMMdd", null, System.Globalization.DateTimeStyles.None, out 신용일자)) continue;
 
                     long.TryParse(parts[3], out long 보유);
                     long.TryParse(parts[4], out long 매도);
@@ -377,7 +376,7 @@ namespace COPYTRADE
                     {
                         종목코드 = parts[0],
                         운전자 = parts[1] ?? "",
-                        신용일자 = holder,
+                        신용일자 = 신용일자,
                         보유수량 = 보유,
                         매도가능수량 = 매도,
                         평균매수단가 = 평균단가,
