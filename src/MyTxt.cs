@@ -459,23 +459,23 @@ namespace COPYTRADE
                     // === 파일 운전자 버킷 순서대로 라이브 수량 안에서 배분 ===
                     List<(HaveSnapshot 파일, long 공통주수, long 공통매도, long 공통매입, long 공통신용, long 공통이자)> 공통처리 = new List<(HaveSnapshot, long, long, long, long, long)>();
                     int 잘린운전자 = 0;
-                    foreach (HaveSnapshot 파일스냅샷_ in 파일리스트)
+                    foreach (HaveSnapshot 파일스냅 in 파일리스트)
                     {
                         // Once the live quantity runs out, later followers in file order get
                         // nothing and are only counted for the log. This means file order decides
                         // who is cut when the saved total exceeds the broker quantity.
                         if (잔량 <= 0) { 잘린운전자++; continue; }
-                        if (파일스냅샷_.보유수량 <= 0) continue;
+                        if (파일스냅.보유수량 <= 0) continue;
 
                         // Each follower gets at most the saved quantity and never more than what
                         // is left of the live quantity. For example, saved A=60 and B=50 against a
                         // live 100 gives A=60 and B=40, with B's amounts scaled by 40/50.
-                        long 잔액 = Math.Min(파일스냅샷_.보유수량, 잔량);
-                        double factor = (double)잔액 / 파일스냅샷_.보유수량;
-                        long 매도 = (long)(파일스냅샷_.매도가능수량 * factor);
-                        long 매입 = (long)(파일스냅샷_.매입금액 * factor);
-                        long 신용 = (long)(파일스냅샷_.신용금액 * factor);
-                        long 이자 = (long)(파일스냅샷_.신용이자 * factor);
+                        long 주수 = Math.Min(파일스냅.보유수량, 잔량);
+                        double factor = (double)주수 / 파일스냅.보유수량;
+                        long 매도 = (long)(파일스냅.매도가능수량 * factor);
+                        long 매입 = (long)(파일스냅.매입금액 * factor);
+                        long 신용 = (long)(파일스냅.신용금액 * factor);
+                        long 이자 = (long)(파일스냅.신용이자 * factor);
                         // The proportional amounts are capped by what remains of the live totals,
                         // so the parts handed out can never add up to more than the broker
                         // reported.
@@ -484,8 +484,8 @@ namespace COPYTRADE
                         if (신용 > 잔신용) 신용 = 잔신용;
                         if (이자 > 잔이자) 이자 = 잔이자;
 
-                        공통처리.Add((파일스냅샷_, 잔액, 매도, 매입, 신용, 이자));
-                        잔량 -= 잔액; 잔매도 -= 매도; 잔매입 -= 매입; 잔신용 -= 신용; 잔이자 -= 이자;
+                        공통처리.Add((파일스냅, 주수, 매도, 매입, 신용, 이자));
+                        잔량 -= 주수; 잔매도 -= 매도; 잔매입 -= 매입; 잔신용 -= 신용; 잔이자 -= 이자;
                     }
 
                     // 라이브 "" 버킷 제거 후 파일 운전자별 보유로 재생성.
@@ -497,12 +497,12 @@ namespace COPYTRADE
                         // Valuation uses the live price per share (평가금액 / 보유수량, integer division),
                         // so every split bucket is marked at the same price. The profit rate is
                         // (value / cost × 100) − 100, or 0 when the cost is zero.
-                        long 공통매입금액 = item.공통주수 * 라이브가격;
-                        long 평가손익 = 공통매입금액 - item.공통매입;
-                        double 손익률 = item.공통매입 > 0 ? ((double)공통매입금액 / item.공통매입 * 100.0d - 100.0) : 0;
+                        long 공통평가금액 = item.공통주수 * 라이브가격;
+                        long 평가손익 = 공통평가금액 - item.공통매입;
+                        double 손익률 = item.공통매입 > 0 ? ((double)공통평가금액 / item.공통매입 * 100.0d - 100.0) : 0;
 
                         BOYOO.보유생성(jm, 신용구분, item.공통주수, item.공통매도, item.파일.평균매수단가, item.공통매입,
-                                     공통매입금액, 평가손익, 손익률, 비교키, "00000000",
+                                     공통평가금액, 평가손익, 손익률, 비교키, "00000000",
                                      item.공통신용, item.공통이자, item.파일.운전자);
                     }
 
@@ -641,9 +641,9 @@ namespace COPYTRADE
                         emptyDict.Remove(key);
                         BOYOO.보유제거(스냅.종목코드, key, "");
 
-                        long 배정보유수량 = take * price;
-                        long 배정평가손익 = 배정보유수량 - buyMoney;
-                        double 배정손익률 = buyMoney > 0 ? ((double)배정보유수량 / buyMoney * 100.0d - 100.0) : 0;
+                        long 배정평가금액 = take * price;
+                        long 배정평가손익 = 배정평가금액 - buyMoney;
+                        double 배정손익률 = buyMoney > 0 ? ((double)배정평가금액 / buyMoney * 100.0d - 100.0) : 0;
 
                         // 동일 bucket(종목+운전자+신용일자) 이 이미 있으면 보유 생성 대신 수치 가산 (알트키 중복 방지).
                         if (jm.haveDic.TryGetValue(drvNm, out SortedDictionary<DateTime, HAVE> 운전자버킷들)
@@ -660,7 +660,7 @@ namespace COPYTRADE
                         else
                         {
                             BOYOO.보유생성(jm, creditStr, take, qSell, avgPrice, buyMoney,
-                                         배정보유수량, 배정평가손익, 배정손익률, tradeDate, "00000000",
+                                         배정평가금액, 배정평가손익, 배정손익률, tradeDate, "00000000",
                                          creditMoney, interest, drvNm);
                         }
 
