@@ -110,9 +110,9 @@ namespace COPYTRADE
         // . @#(문자)4 + 바디길이(int)4 + 구분자(문자)8 + 접속식별자(문자)4 + 이베스트ID(문자)
         public static byte[] GenBytes로그인(string _ebestid)
         {
-            byte[] tmpEBESTID = Encoding.Unicode.GetBytes(클라식별자);
-            byte[] tmpID_ebestid = Encoding.Unicode.GetBytes(_ebestid);
-            int 바디길이 = 8 + 4 + tmpID_ebestid.Length;
+            byte[] tmpClientId = Encoding.Unicode.GetBytes(클라식별자);
+            byte[] tmpEbestId = Encoding.Unicode.GetBytes(_ebestid);
+            int 바디길이 = 8 + 4 + tmpEbestId.Length;
 
             byte[] bytes = new byte[8 + 바디길이];
 
@@ -126,10 +126,10 @@ namespace COPYTRADE
             Array.Copy(Encoding.Unicode.GetBytes("접속요청"), 0, bytes, 8, 8);
 
             //. 접속식별자 "CP"
-            Array.Copy(tmpEBESTID, 0, bytes, 16, tmpEBESTID.Length);
+            Array.Copy(tmpClientId, 0, bytes, 16, tmpClientId.Length);
 
             //. 이베스트ID
-            Array.Copy(tmpID_ebestid, 0, bytes, 20, tmpID_ebestid.Length);
+            Array.Copy(tmpEbestId, 0, bytes, 20, tmpEbestId.Length);
 
             return bytes;
         }
