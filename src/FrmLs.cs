@@ -136,7 +136,7 @@ namespace COPYTRADE
             catch { }
         }
 
-        private void FrmEbestCore_FormClosing(object sender, FormClosingEventArgs e)
+        private void FrmLs_FormClosing(object sender, FormClosingEventArgs e)
         {
             if (_종료처리중) return;
             _종료처리중 = true;
@@ -163,7 +163,7 @@ namespace COPYTRADE
             Application.Exit();
         }
 
-        private void FrmEbestCore_Shown(object sender, EventArgs e)
+        private void FrmLs_Shown(object sender, EventArgs e)
         {
             if (string.IsNullOrEmpty(txt_id.Text.Trim())) txt_id.Focus();
             else txt_Pw.Focus();
@@ -552,9 +552,9 @@ namespace COPYTRADE
             this.Name = "FrmLs";
             this.StartPosition = FormStartPosition.CenterScreen;
             this.Text = "CopyTrade 2.0";
-            this.FormClosing += new FormClosingEventHandler(this.FrmEbestCore_FormClosing);
+            this.FormClosing += new FormClosingEventHandler(this.FrmLs_FormClosing);
             this.Load += new EventHandler(this.FrmLs_Load);
-            this.Shown += new EventHandler(this.FrmEbestCore_Shown);
+            this.Shown += new EventHandler(this.FrmLs_Shown);
             ((ISupportInitialize)(this.txt_CerPw.Properties)).EndInit();
             ((ISupportInitialize)(this.txt_Pw.Properties)).EndInit();
             ((ISupportInitialize)(this.txt_id.Properties)).EndInit();
