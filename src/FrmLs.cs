@@ -602,7 +602,7 @@ namespace COPYTRADE
         {
             lock (obj운전자보유)
             {
-                if ((운전자보유딕션).ContainsKey(_운전자))
+                if (운전자보유딕션.ContainsKey(_운전자))
                 {
                     운전자보유딕션[_운전자] = new 운전자보유스냅샷(_운전자, _시각, _항목들);
                 }
@@ -615,7 +615,7 @@ namespace COPYTRADE
         {
             lock (obj운전자보유)
             {
-                if ((운전자보유딕션).ContainsKey(_운전자))
+                if (운전자보유딕션.ContainsKey(_운전자))
                 {
                     운전자보유딕션[_운전자] = new 운전자보유스냅샷(_운전자, _시각, _수신시각, _항목들);
                 }
@@ -629,7 +629,7 @@ namespace COPYTRADE
         {
             lock (obj운전자보유)
             {
-                if ((운전자보유딕션).TryGetValue(_운전자, out 운전자보유스냅샷 스냅샷))
+                if (운전자보유딕션.TryGetValue(_운전자, out 운전자보유스냅샷 스냅샷))
                 {
                     return 스냅샷;
                 }
