@@ -352,7 +352,7 @@ namespace COPYTRADE
             };
 
             // Tag 심어주기
-            for (int i = 0; i < 7; i++)
+            for (int i = 0; i < Choojong.운전자수; i++)
             {
                 lblChoojongRate[i].Tag = i;
                 txtChoojongRate[i].Tag = i;
@@ -406,7 +406,7 @@ namespace COPYTRADE
             chkMd.Checked = Choojong.추종매도가능최상단스위치;
             chkAutoBojungMd.Checked = Choojong.자동보정매도가능최상단스위치;
 
-            for (int i = 0; i < 7; i++)
+            for (int i = 0; i < Choojong.운전자수; i++)
             {
                 // 추종비율
                 lblChoojongRate[i].Text = Choojong.추종배율[i].ToString("0.00") + " 배";

@@ -200,7 +200,7 @@ namespace COPYTRADE
 			// the Choojong arrays, which are read here only for indexes 0–6; DRIVERS order and
 			// those arrays must stay aligned.
 			int driverIdx = driver[0] - 'A';
-			if (driverIdx < 0 || driverIdx >= 7)
+			if (driverIdx < 0 || driverIdx >= Choojong.운전자수)
 			{
 				XtraMessageBox.Show("운전자 " + driver + " 인식 실패.", "수동 보정");
 				return;
@@ -474,9 +474,9 @@ namespace COPYTRADE
 
 				// 클라 보유 합 + 추종배율 → 목표수량 계산
 				int driverIdx = (driver.Length > 0) ? (driver[0] - 'A') : -1;
-				double ratio = (driverIdx >= 0 && driverIdx < 7) ? Choojong.추종배율[driverIdx] : 0;
+				double ratio = (driverIdx >= 0 && driverIdx < Choojong.운전자수) ? Choojong.추종배율[driverIdx] : 0;
 				// The header's ON/OFF reflects only the buy-follow flag.
-				bool choojongOn = (driverIdx >= 0 && driverIdx < 7) && Choojong.추종매수가능[driverIdx];
+				bool choojongOn = (driverIdx >= 0 && driverIdx < Choojong.운전자수) && Choojong.추종매수가능[driverIdx];
 
 				int 편차숫자 = 0;
 				// Rows are rebuilt from scratch each second, so grid selection and scroll position
