@@ -165,7 +165,7 @@ namespace COPYTRADE
             {
                 // Maps the trader letter to its settings slot by ASCII code: 'A' (65) gives 0, 'G'
                 // gives 6. The order of the array does not matter for this.
-                int i = 운전자[0] - 65;
+                int i = 운전자[0] - 'A';
                 if (!Choojong.자동보정매도가능[i])
                 {
                     MyGlobal.RunEventTrProcess($"자동보정매도 [{운전자}] skip: 토글 OFF");
