@@ -418,7 +418,7 @@ namespace COPYTRADE
                 {
                     if (r.매도수구분 == 2)
                     {
-                        Choojong.추종매수(r.driver, r.shcode, r.수량, true, default(bool?));
+                        Choojong.추종매수(r.driver, r.shcode, r.수량, true, null);
                     }
                     else
                     {
