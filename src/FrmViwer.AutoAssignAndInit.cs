@@ -133,9 +133,9 @@ namespace COPYTRADE
                 ti대기.Tick += (s, ev) =>
                 {
                     bool 모두도착 = true;
-                    foreach (string chk in new[] { "A", "B", "C", "D", "E", "F", "G" })
+                    foreach (string 운전자 in new[] { "A", "B", "C", "D", "E", "F", "G" })
                     {
-                        var 스냅 = MyGlobal.운전자보유가져오기(chk);
+                        var 스냅 = MyGlobal.운전자보유가져오기(운전자);
                         if (스냅 == null || 스냅.수신시각 < 자동보정매도_요청시각)
                         {
                             모두도착 = false;
