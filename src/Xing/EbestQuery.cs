@@ -277,8 +277,8 @@ namespace COPYTRADE.Xing
             private string _continueKey       = "";
             private bool   _compressedResponse = false; // lz 응답 여부
 
-            /// <summary>연속 조회 여부 (OnReceiveData 핸들러에서 읽음)</summary>
             public bool HasAttr => _layout?.HasAttr ?? false;
+            /// <summary>연속 조회 여부 (OnReceiveData 핸들러에서 읽음)</summary>
             public bool IsNext { get; private set; }
 
             // ── 이벤트(RawQuery 자체) ────────────────────────────────────────
@@ -697,7 +697,7 @@ namespace COPYTRADE.Xing
                 q.HandleBlock(pkt, rawData);
             }
 
-            /// <summary>WM_USER_API_RELEASE 수신 시 호출: 응답 없음, 완료 처리</summary>
+            /// <summary>RELEASE_DATA 수신 시 호출: 응답 없음, 완료 처리</summary>
             public static void DispatchRelease(int reqId)
             {
                 RawQuery q;
