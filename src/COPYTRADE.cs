@@ -17,7 +17,7 @@ namespace COPYTRADE
         /// Each step is wrapped separately so a failure in one still lets the remaining timers stop
         /// and the event handler detach.
         /// </summary>
-        private void bf()
+        private void 타이머정지및이벤트해제()
         {
             try { ti자동보정매도.Stop(); } catch { }
             try { ti.Stop(); } catch { }

@@ -67,9 +67,9 @@ namespace COPYTRADE
             자동보정매도가능[6] = false;
         }
 
-        public delegate void EHandlerReceivedLines(string _매도수구분, string _shcode, long _주문예정수량, long _주문가격, string _신용구분코드, string _대출일);
+        public delegate void EHandlerReceivedMaemae(string _매도수구분, string _shcode, long _주문예정수량, long _주문가격, string _신용구분코드, string _대출일);
 
-        public static event EHandlerReceivedLines ReceivedMaemae;
+        public static event EHandlerReceivedMaemae ReceivedMaemae;
 
         public static void 추종매매판단(string _운전자구분자, string _shcode, int _체결번호, int _매도수구분, int _체결수량, int _체결가격, bool _전부매도 = false, bool? _호가확정 = null)
         {

@@ -46,7 +46,7 @@ namespace COPYTRADE
             MyGlobal.RunEventTrProcess("========== CopyTrade 시작 ==========");
 
             // 주문 브릿지: 시장가 거부 회피를 위해 호가구분 '00'(지정가)로 주문을 내기 위한 핸들러
-            Choojong.ReceivedMaemae += new Choojong.EHandlerReceivedLines(MyGlobal_ReceivedMaemae);
+            Choojong.ReceivedMaemae += new Choojong.EHandlerReceivedMaemae(Choojong_ReceivedMaemae);
             MySocket.ReceivedClose += new MySocket.EHandlerReceivedClose(MySocket_ReceivedClose);
             // Started in the constructor, before any login, so the nightly restart also applies to
             // a window still waiting at the login prompt.
@@ -366,7 +366,7 @@ namespace COPYTRADE
             t1.Start();
         }
 
-        private void MyGlobal_ReceivedMaemae(string _매도수구분, string _shcode, long _주문예정수량, long _주문가격, string _신용구분코드, string _대출일)
+        private void Choojong_ReceivedMaemae(string _매도수구분, string _shcode, long _주문예정수량, long _주문가격, string _신용구분코드, string _대출일)
         {
             // 신호 수신 스레드에서 호출되므로 UI 스레드로 마샬링하여 주문
             this.BeginInvoke((MethodInvoker)delegate {

@@ -786,15 +786,15 @@ namespace COPYTRADE
             this.gridColumn52.OptionsFilter.AllowAutoFilter = false;
             this.gridColumn52.OptionsFilter.AllowFilter = false;
             this.gridColumn52.Visible = true;
-            InitializeComponentPart2();
-            InitializeComponentPart3();
-            InitializeComponentPart4();
-            InitializeComponentPart5();
-            InitializeComponentPart6();
-            InitializeComponentPart7();
-            InitializeComponentPart8();
-            InitializeComponentPart9();
-            InitializeComponentPart10();
+            InitializeHoldingsLayout();
+            InitializeFollowSettingsLayout();
+            InitializeTabALayout();
+            InitializeTabBLayout();
+            InitializeTabCDLayout();
+            InitializeTabELayout();
+            InitializeTabFLayout();
+            InitializeTabGLayout();
+            EndInitAndResumeLayout();
         }
         #endregion
     }

@@ -7,7 +7,7 @@ namespace COPYTRADE
 {
     public partial class FrmViwer : XtraForm {
 
-        private void InitializeComponentPart10()
+        private void EndInitAndResumeLayout()
         {
             ((System.ComponentModel.ISupportInitialize)(this.txtMsRatio_A.Properties)).EndInit();
             ((System.ComponentModel.ISupportInitialize)(this.chkChoojongMargin_A.Properties)).EndInit();

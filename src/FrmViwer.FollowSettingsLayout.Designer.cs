@@ -2,7 +2,7 @@ namespace COPYTRADE
 {
     public partial class FrmViwer : DevExpress.XtraEditors.XtraForm
     {
-        private void InitializeComponentPart3()
+        private void InitializeFollowSettingsLayout()
         {
             DevExpress.XtraEditors.Controls.EditorButtonImageOptions editorButtonImageOptions1 = new DevExpress.XtraEditors.Controls.EditorButtonImageOptions();
             DevExpress.Utils.SerializableAppearanceObject serializableAppearanceObject1 = new DevExpress.Utils.SerializableAppearanceObject();

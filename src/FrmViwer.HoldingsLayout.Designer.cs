@@ -7,7 +7,7 @@ namespace COPYTRADE
 {
     public partial class FrmViwer : XtraForm
     {
-        private void InitializeComponentPart2()
+        private void InitializeHoldingsLayout()
         {
                 DevExpress.XtraEditors.Controls.EditorButtonImageOptions editorButtonImageOptions1 = new DevExpress.XtraEditors.Controls.EditorButtonImageOptions();
                 DevExpress.Utils.SerializableAppearanceObject serializableAppearanceObject1 = new DevExpress.Utils.SerializableAppearanceObject();

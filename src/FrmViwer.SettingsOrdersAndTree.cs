@@ -660,7 +660,7 @@ namespace COPYTRADE
             {
                 // The socket is disconnected first, and the reset, account and copy settings are
                 // written to disk before the core closes.
-                bf();
+                타이머정지및이벤트해제();
                 MySocket.연결정상해제();
                 MyTxt.WriteTxt_Reset();
                 MyTxt.WriteTxt_Acc();
@@ -672,7 +672,7 @@ namespace COPYTRADE
                 if (XtraMessageBox.Show("추종 매매를 종료 하시겠습니까?", "추종매매", MessageBoxButtons.YesNo) ==
                     DialogResult.Yes)
                 {
-                    bf();
+                    타이머정지및이벤트해제();
                     MySocket.연결정상해제();
                     MyTxt.WriteTxt_Reset();
                     MyTxt.WriteTxt_Acc();

@@ -9,7 +9,7 @@ namespace COPYTRADE
 		/// <summary>
 		/// chkMsRatio_A and chkMsTick_A share radio group 1, so only one stays checked.
 		/// </summary>
-		private void InitializeComponentPart4()
+		private void InitializeTabALayout()
 		{
 			// 보정
 			this.groupControl1.Text = "보정";
@@ -54,7 +54,7 @@ namespace COPYTRADE
 			this.chkMd.Properties.Caption = "매도가능(최상단스위치)";
 			this.chkMd.Size = new System.Drawing.Size(159, 19);
 			this.chkMd.TabIndex = 0;
-			this.chkMd.CheckedChanged += new System.EventHandler(this.btnMsMd_CheckedChanged);
+			this.chkMd.CheckedChanged += new System.EventHandler(this.chkMsMd_CheckedChanged);
 
 			// chkMs 매수가능(최상단스위치)
 			this.chkMs.Location = new System.Drawing.Point(22, 31);
@@ -62,7 +62,7 @@ namespace COPYTRADE
 			this.chkMs.Properties.Caption = "매수가능(최상단스위치)";
 			this.chkMs.Size = new System.Drawing.Size(159, 19);
 			this.chkMs.TabIndex = 0;
-			this.chkMs.CheckedChanged += new System.EventHandler(this.btnMsMd_CheckedChanged);
+			this.chkMs.CheckedChanged += new System.EventHandler(this.chkMsMd_CheckedChanged);
 
 			// xtraTabControl1
 			this.xtraTabControl1.Location = new System.Drawing.Point(21, 104);

@@ -2,7 +2,7 @@ namespace COPYTRADE
 {
     partial class FrmViwer
     {
-        private void InitializeComponentPart5()
+        private void InitializeTabBLayout()
         {
             this.lblChoojongGiveUpRate_A.Appearance.ForeColor = System.Drawing.Color.DarkOrange;
             this.lblChoojongGiveUpRate_A.Appearance.Options.UseFont = true;

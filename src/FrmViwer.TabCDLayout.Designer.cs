@@ -9,7 +9,7 @@ namespace COPYTRADE
         /// <summary>
         /// Tab C and D controls share the same event handlers.
         /// </summary>
-        private void InitializeComponentPart6()
+        private void InitializeTabCDLayout()
         {
             this.txtMsTick_C.EditValue = "";
             this.txtMsTick_C.Location = new System.Drawing.Point(160, 145);

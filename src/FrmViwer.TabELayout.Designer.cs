@@ -9,7 +9,7 @@ namespace COPYTRADE
         /// <summary>
         /// Each setting's handler is shared across tabs; distinguish by sender.
         /// </summary>
-        private void InitializeComponentPart7()
+        private void InitializeTabELayout()
         {
             this.lblNoneGiveupTime_D.Size = new System.Drawing.Size(40, 26);
             this.lblNoneGiveupTime_D.TabIndex = 47;

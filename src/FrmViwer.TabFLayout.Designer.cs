@@ -10,7 +10,7 @@ namespace COPYTRADE
         /// <summary>
         /// Lays out buy-setting controls; ratio and tick offset radios are mutually exclusive.
         /// </summary>
-        private void InitializeComponentPart8()
+        private void InitializeTabFLayout()
         {
             this.labelControl49.Appearance.TextOptions.WordWrap = DevExpress.Utils.WordWrap.Wrap;
             this.labelControl49.Location = new System.Drawing.Point(31, 334);

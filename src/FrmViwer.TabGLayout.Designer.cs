@@ -7,7 +7,7 @@ namespace COPYTRADE
 {
     partial class FrmViwer  : DevExpress.XtraEditors.XtraForm
     {
-        private void InitializeComponentPart9()
+        private void InitializeTabGLayout()
         {
 			System.ComponentModel.ComponentResourceManager resources = new System.ComponentModel.ComponentResourceManager(typeof(COPYTRADE.FrmViwer));
 			this.labelControl51_G.Appearance.TextOptions.WordWrap = DevExpress.Utils.WordWrap.NoWrap;

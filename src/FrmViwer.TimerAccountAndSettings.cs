@@ -441,7 +441,7 @@ namespace COPYTRADE
             }
         }
 
-        private void btnMsMd_CheckedChanged(object? sender, EventArgs e)
+        private void chkMsMd_CheckedChanged(object? sender, EventArgs e)
         {
             var checkEdit = sender as CheckEdit;
             if (checkEdit != null)

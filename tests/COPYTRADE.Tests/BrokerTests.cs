@@ -153,7 +153,7 @@ namespace COPYTRADE.Tests
             }
         }
 
-        /// <summary>The order bridge of FrmLs (MyGlobal_ReceivedMaemae): a limit order on the window thread.</summary>
+        /// <summary>The order bridge of FrmLs (Choojong_ReceivedMaemae): a limit order on the window thread.</summary>
         void 주문(string 구분, string code, long 수량, long 가격, string 신용, string 대출일)
             => 증권사.창.BeginInvoke(new MethodInvoker(() =>
                 ClassLS.ToCSPAT00600(MySetting.현재거래소확인(), code, 수량.ToString(), 가격.ToString(), 구분, "00", 신용, 대출일)));
